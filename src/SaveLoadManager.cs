@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads the saved progress values when the scene wakes, and writes Upoint back on Start.
+/// </summary>
+public class SaveLoadManager : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake () {
+        //ロード
+        Upoint = PlayerPrefs.GetInt("Upoint");
+        StageOpenNum = PlayerPrefs.GetInt("StageOpenNum");
+        // The saved value is an int but is stored in a float field.
+        SelectLustStage = PlayerPrefs.GetInt("SelectLustStage");
+	}
+	
+	// Use this for initialization
+	void Start () {
+        PlayerPrefs.SetInt("Upoint", Upoint);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    public int Upoint;
+    public int StageOpenNum;
+
+    public float SelectLustStage = 0.0f;
+}

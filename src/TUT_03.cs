@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Same pattern, with the UseBluePower hint. It leads to start_06.
+/// </summary>
+public class TUT_03 : TUT_Base
+{
+
+	// Use this for initialization
+	void Start()
+	{
+		Setup();
+
+		explanation_2 = GameObject.Find("TUT_Canvas/Text2");
+		explanationtext_2 = explanation_2.GetComponent<Text>();
+		ExplanationText2UseBluePower = Localization.LocalizeLanguage.Get("TUT_03:UseBluePower");
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+		TouchAnimation();
+
+		if (flg)
+		{
+			timer -= Time.deltaTime;
+			if (timer <= 0)
+			{
+				Application.LoadLevel("start_06");
+			}
+		}
+
+		TXT_Timer += Time.deltaTime;
+		// Whole txtUpdateTime steps elapsed. For example, 0.12 s / 0.05 s gives 2.
+		int cnt = Mathf.FloorToInt(TXT_Timer / txtUpdateTime);
+		// The prefix is shown only while cnt is below maxLength. Otherwise the full text is shown.
+		if (cnt < maxLength)
+		{
+			explanationtext_2.text = ExplanationText2UseBluePower.Substring(0, cnt);
+		}
+		else
+		{
+			explanationtext_2.text = ExplanationText2UseBluePower;
+		}
+	}
+
+	private float TXT_Timer;
+	private string ExplanationText2UseBluePower = string.Empty;
+	private GameObject explanation_2;
+	private Text explanationtext_2;
+}

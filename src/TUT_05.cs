@@ -1,0 +1,48 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Same pattern, with the HoldScreen hint. It leads to start_13.
+/// </summary>
+public class TUT_05 : TUT_Base {
+
+    // Use this for initialization
+    void Start () {
+		Setup();
+				
+		explanation_2 = GameObject.Find("TUT_Canvas/Text2");
+		explanationtext_2 = explanation_2.GetComponent<Text>();
+		ExplanationText2HoldScreen = Localization.LocalizeLanguage.Get("TUT_05:HoldScreen");
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		TouchAnimation();
+		
+		if (flg)
+		{
+			timer -= Time.deltaTime;
+			if (timer <= 0)
+			{
+				Application.LoadLevel("start_13");
+			}
+		}
+		
+		TXT_Timer += Time.deltaTime;
+		// Whole txtUpdateTime steps elapsed. For example, 0.12 s / 0.05 s gives 2.
+		int cnt = Mathf.FloorToInt(TXT_Timer / txtUpdateTime);
+		// The prefix is shown only while cnt is below maxLength. Otherwise the full text is shown.
+		if (cnt < maxLength)
+		{
+			explanationtext_2.text = ExplanationText2HoldScreen.Substring(0,cnt);
+		}
+		else
+		{
+			explanationtext_2.text = ExplanationText2HoldScreen;
+		}
+    }
+    private float TXT_Timer;
+	private string ExplanationText2HoldScreen = string.Empty;
+    private GameObject explanation_2;
+    private Text explanationtext_2;
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class arm_anime_01 : MonoBehaviour
+{
+	bool flg;
+	private GameObject biribiri;
+	float timer = 2f;
+	float timer2 = 4.15f;
+	void arm_anime()
+	{
+		flg = true;
+		iTween.RotateTo (gameObject, iTween.Hash ("z", 90, "time", 1f, "easetype", iTween.EaseType.easeInOutElastic));
+		biribiri = (GameObject)Resources.Load ("Prefab/effect/biribiri");
+	}
+	void ShortenAnimation()
+	{
+		// Zeroing skips the return window, so only the spark fires.
+		timer = 0f;
+		timer2 = 0f;
+	}
+	void Update()
+	{
+		if (flg) {
+			timer -= Time.deltaTime;
+			timer2 -= Time.deltaTime;
+			// Opens 1 s in, as the opening swing ends; the 2.5 s return settles before the spark
+			// at 4.15 s.
+			if (timer <= 1f && timer >= 0.9f) {
+				iTween.RotateTo (gameObject, iTween.Hash ("z", 0, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic));
+			}
+			if (timer2 <= 0f) {
+				biribiri = (GameObject)Instantiate (biribiri, gameObject.transform.position, Quaternion.identity);
+				biribiri.transform.parent = gameObject.transform;
+				biribiri.transform.localPosition = new Vector3 (-44.4f, -12.21f, 309.4f);
+				flg = false;
+			}
+		}
+	}
+}

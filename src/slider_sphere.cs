@@ -1,0 +1,57 @@
+using UnityEngine;
+
+public class slider_sphere : MonoBehaviour {
+	
+	/// <summary>
+	/// Each spawn replaces this field with the new clone, so the next spawn copies the latest clone
+	/// rather than the original prefab.
+	/// </summary>
+	public GameObject SliderSphere;
+
+	private bool flag;
+	private bool flag2;
+	private bool flag3;
+	
+	/// <summary>
+	/// Counts down from 4; with the defaults spheres spawn at 3, 2 and 1 seconds remaining, one
+	/// second apart.
+	/// </summary>
+	public float instance_time=4;
+	
+	public float time0=3;
+	public float time1=2;
+	public float time2=1;
+	
+
+	void Start () {
+	}
+	
+	
+	void Update () {
+	//タイマーカウント
+		instance_time-=Time.deltaTime;
+	
+	//time0を切ったら
+		if(!flag &&instance_time<=time0){
+		//生成
+			SliderSphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
+		//親にラインの親を指定（生成物のTweenを管理するため）
+			SliderSphere.transform.parent=transform.parent;
+		//フラグオン
+			flag=true;
+		}
+		// Each flag makes its spawn happen once; with no reset, this object spawns at most three
+		// spheres.
+		if(!flag2 &&instance_time<=time1){
+			SliderSphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
+			SliderSphere.transform.parent=transform.parent;
+			flag2=true;
+		}
+		if(!flag3 &&instance_time<=time2){
+			SliderSphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
+			SliderSphere.transform.parent=transform.parent;
+			flag3=true;
+			
+		}
+	}
+}
