@@ -9,9 +9,8 @@ public class SaveLoadManager : MonoBehaviour {
 	void Awake () {
         //ロード
         Upoint = PlayerPrefs.GetInt("Upoint");
-        StageOpenNum = PlayerPrefs.GetInt("StageOpenNum");
-        // The saved value is an int but is stored in a float field.
-        SelectLustStage = PlayerPrefs.GetInt("SelectLustStage");
+        StageOpenNum = PlayerPrefs.GetInt("StageOpenStateNum");
+        SelectLustStage = PlayerPrefs.GetFloat("SelectLustStage");
 	}
 	
 	// Use this for initialization

@@ -1,0 +1,141 @@
+using UnityEngine;
+using Xunit;
+
+public class StageMarkerTests : SceneTest
+{
+	/// <summary>Counts the AnimeFix message that the markers send when an opening ends.</summary>
+	class AnimeFixCounter : MonoBehaviour
+	{
+		public int count;
+
+		void AnimeFix()
+		{
+			count++;
+		}
+	}
+
+	GameObject markers;
+	GameObject openEffect;
+	GameObject shikakuEffect;
+	AnimeFixCounter controller;
+
+	GameObject Marker(int id)
+	{
+		GameObject mark = Make(string.Format("mg_{0:00}", id), markers);
+		mark.SetActive(false);
+		mark.transform.position = new Vector3(id * 2, 0, 0);
+		if (id > 0) {
+			Shape("close", mark, true);
+			Shape("Upoint_100", mark);
+		}
+		Shape("middle", mark, id == 0);
+		GameObject cube = Make("Cube", mark);
+		Shape("middle_arm", cube, id == 0);
+		Shape("open", mark);
+		Shape("star", mark);
+		Shape("P", mark);
+		if (id == 0) {
+			mark.AddComponent<OpenStageEffectExFirst>().stageId = id;
+		} else {
+			mark.AddComponent<OpenStageEffectEx>().stageId = id;
+		}
+		mark.SetActive(true);
+		return mark;
+	}
+
+	void Build()
+	{
+		controller = Make("GameController", null, "GameController").AddComponent<AnimeFixCounter>();
+		openEffect = Make("Eff_open");
+		shikakuEffect = Make("Eff_shikaku");
+		markers = Make("markers");
+		OpenStageEffectEmitter emitter = markers.AddComponent<OpenStageEffectEmitter>();
+		emitter.openEffectBase = openEffect;
+		emitter.shikakuEffectBase = shikakuEffect;
+	}
+
+	[Fact]
+	public void MarkersShowTheSavedProgress()
+	{
+		PlayerPrefs.SetInt("StageOpenStateNum", 2);
+		PlayerPrefs.SetInt("Stage_00", 1);
+		PlayerPrefs.SetInt("Stage_01", 2);
+		Build();
+		GameObject first = Marker(0);
+		GameObject one = Marker(1);
+		GameObject two = Marker(2);
+		GameObject three = Marker(3);
+		Host.Frame();
+
+		Assert.True(Shown(first, "open"));
+		Assert.True(Shown(first, "star"));
+		Assert.False(Shown(first, "P"));
+		Assert.True(Shown(one, "open"));
+		Assert.False(Shown(one, "close"));
+		Assert.True(Shown(one, "P"));
+		Assert.True(Shown(two, "middle"));
+		Assert.True(Shown(two, "Cube/middle_arm"));
+		Assert.False(Shown(two, "open"));
+		Assert.False(Shown(two, "Upoint_100"));
+		Assert.True(Shown(three, "close"));
+		Assert.True(Shown(three, "Upoint_100"));
+	}
+
+	[Fact]
+	public void OpenPlaysTheOpenAnimationAndFixesIt()
+	{
+		Build();
+		GameObject first = Marker(0);
+		GameObject one = Marker(1);
+		Host.Frame();
+		Assert.True(Shown(one, "close"));
+
+		one.GetComponent<OpenStageEffectEx>().Open();
+		Host.Frame();
+		Transform effect = one.transform.Find("Eff_open(Clone)");
+		Assert.NotNull(effect);
+		Assert.Equal(new Vector3(0, 0, 20), effect.localPosition);
+		Assert.True(Shown(first, "Cube/middle_arm"));
+
+		Host.Run(3.5f);
+		Assert.False(Shown(one, "close"));
+		Assert.True(Shown(one, "middle"));
+		Assert.True(Shown(one, "Cube/middle_arm"));
+		Assert.NotNull(GameObject.Find("Eff_shikaku(Clone)"));
+		Assert.True(Shown(first, "open"));
+		Assert.False(Shown(first, "Cube/middle_arm"));
+		Assert.Equal(1, controller.count);
+	}
+
+	[Fact]
+	public void ShorteningEndsTheOpeningAtOnce()
+	{
+		Build();
+		GameObject first = Marker(0);
+		GameObject one = Marker(1);
+		Host.Frame();
+		one.GetComponent<OpenStageEffectEx>().Open();
+		Host.Frame();
+		one.GetComponent<OpenStageEffectEx>().ShortenAnimation();
+		Host.Frame();
+		Host.Frame();
+
+		Assert.True(Shown(one, "middle"));
+		Assert.True(Shown(first, "open"));
+		Assert.Null(one.transform.Find("Eff_open(Clone)"));
+		Assert.Equal(1, controller.count);
+	}
+
+	[Fact]
+	public void AnimateMarkGivesStarAndPTheAttentionAnimation()
+	{
+		Build();
+		GameObject one = Marker(1);
+		Host.Frame();
+		one.GetComponent<OpenStageEffectEx>().AnimateMark();
+
+		Animator mark = one.transform.Find("star").GetComponent<Animator>();
+		Assert.NotNull(mark.runtimeAnimatorController);
+		Assert.NotNull(one.transform.Find("P").GetComponent<Animator>());
+	}
+}
