@@ -42,7 +42,7 @@ public class BoardMusicProps : MonoBehaviour
 			reactPowerTagName = "blue_power";
 		}
 
-		if (SystemManager.Instance.IsEnabledHighGraphic())
+		if (SystemManager.Instance.IsHighGraphicMode())
 		{
 			if (highSpecDestroyEffect != null)
 			{

@@ -17,10 +17,9 @@ public class GimmickLust1_SE_blue : MonoBehaviour {
 	void Update () {
 		if (SE == true) {
 			timer -= Time.deltaTime;
-			// timer is never reset, so only the first sound waits 1 second; later hits can replay
-			// it at once.
 			if (timer <= 0) {
 				SE = false;
+				timer = 1.0f;
 			}
 		}
 	}

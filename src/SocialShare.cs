@@ -67,7 +67,7 @@ public class SocialShare : MonoBehaviour
 
     string GetUrlForMovie()
     {
-        if (SystemLanguagePlugin.GetCurrentLanguageId() == SystemLanguagePlugin.LanguageId.JAPANESE)
+        if (SystemLanguagePlugin.GetCurrentLanguageId() == SystemLanguagePlugin.LanguageId.Japanese)
         {
             return "https://www.youtube.com/watch?v=VIDEO_ID_MAIN_JA";
         }
@@ -98,7 +98,7 @@ public class SocialShare : MonoBehaviour
     private void setTwitterText()
     {
         // 日本語のフルメインは日本語環境のみ
-        if (SystemLanguagePlugin.GetCurrentLanguageId() == SystemLanguagePlugin.LanguageId.JAPANESE)
+        if (SystemLanguagePlugin.GetCurrentLanguageId() == SystemLanguagePlugin.LanguageId.Japanese)
         {
             twitterTextList.Add("mg_CUBE 2.0 Movies メイン\n" + "\n" + "https://www.youtube.com/watch?v=VIDEO_ID_MAIN_JA" + "\n" + "\n" + "#mg_CUBE");
         }

@@ -18,6 +18,7 @@ public class TUT_00 : TUT_Base
 		explanation_2 = GameObject.Find("TUT_Canvas/Text2");
 		explanationtext_2 = explanation_2.GetComponent<Text>();
 		ExplanationText2UseRedPower = Localization.LocalizeLanguage.Get("TUT_00:TapScreenUseRedPower");
+		maxLength = ExplanationText2UseRedPower.Length;
 
 	}
 

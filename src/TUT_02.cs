@@ -14,6 +14,7 @@ public class TUT_02 : TUT_Base
 		explanation_2 = GameObject.Find("TUT_Canvas/Text2");
 		explanationtext_2 = explanation_2.GetComponent<Text>();
 		ExplanationText2TapScreenUseBluePower = Localization.LocalizeLanguage.Get("TUT_02:TapScreenUseBluePower");
+		maxLength = ExplanationText2TapScreenUseBluePower.Length;
 
 	}
 

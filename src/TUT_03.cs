@@ -15,6 +15,7 @@ public class TUT_03 : TUT_Base
 		explanation_2 = GameObject.Find("TUT_Canvas/Text2");
 		explanationtext_2 = explanation_2.GetComponent<Text>();
 		ExplanationText2UseBluePower = Localization.LocalizeLanguage.Get("TUT_03:UseBluePower");
+		maxLength = ExplanationText2UseBluePower.Length;
 	}
 
 	// Update is called once per frame

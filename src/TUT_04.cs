@@ -15,6 +15,7 @@ public class TUT_04 : TUT_Base
 		explanation_2 = GameObject.Find("TUT_Canvas/Text2");
 		explanationtext_2 = explanation_2.GetComponent<Text>();
 		ExplanationText2InsteadRepeatedly = Localization.LocalizeLanguage.Get("TUT_04:InsteadRepeatedly");
+		maxLength = ExplanationText2InsteadRepeatedly.Length;
 	}
 
 	// Update is called once per frame

@@ -48,7 +48,7 @@ public class TUT_Base : MonoBehaviour
 				SoundManager.Instance.PlaySE(21);
 				iTween.FadeTo(gameObject, iTween.Hash("alpha", alpha, "time", 1f));
 				iTween.RotateTo(gameObject, iTween.Hash("x", 8.9f, "z", 2.3f, "time", 1f));
-				iTween.MoveTo(gameObject, iTween.Hash("x", 17f, "-6.0f", 17f, "z", -34.3f, "time", 1f));
+				iTween.MoveTo(gameObject, iTween.Hash("x", 17f, "y", -6.0f, "z", -34.3f, "time", 1f));
 				flg = true;
 				SoundManager.Instance.StopBGM();
 			}

@@ -13,6 +13,7 @@ public class TUT_SP : TUT_Base
 		explanation_2 = GameObject.Find("TUT_Canvas/Text2");
 		explanationtext_2 = explanation_2.GetComponent<Text>();
 		ExplanationText2HoldScreen = Localization.LocalizeLanguage.Get("TUT_SP:UseRedPower");
+		maxLength = ExplanationText2HoldScreen.Length;
 	}
 
 	// Update is called once per frame

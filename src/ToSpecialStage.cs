@@ -1075,7 +1075,7 @@ public class ToSpecialStage : MonoBehaviour
 
 		// The store link and bonus are shown only for Japanese, without a gamepad, and when the
 		// link is enabled. If easy is hidden, hard is centred at x = 0.
-		if ((SystemLanguagePlugin.GetCurrentLanguageId() != SystemLanguagePlugin.LanguageId.ja)
+		if ((SystemLanguagePlugin.GetCurrentLanguageId() != SystemLanguagePlugin.LanguageId.Japanese)
 			|| InputManager.IsEnableGamePad()
 			|| !SystemManager.Instance.isOpenEmptyLink())
         {

@@ -120,7 +120,8 @@ namespace UnityEngine
 
 	/// <summary>
 	/// Loads Resources/&lt;path&gt;.&lt;ext&gt; from beside the assembly: a .prefab is a blank
-	/// GameObject named after the file, a .controller a RuntimeAnimatorController. A path with no file gives null.
+	/// GameObject named after the file, a .controller a RuntimeAnimatorController, a .wav an
+	/// AudioClip. A path with no file gives null.
 	/// </summary>
 	public static class Resources
 	{
@@ -144,6 +145,9 @@ namespace UnityEngine
 					break;
 				case ".controller":
 					asset = new RuntimeAnimatorController();
+					break;
+				case ".wav":
+					asset = new AudioClip();
 					break;
 				default:
 					asset = null;
