@@ -16,4 +16,19 @@ public class ProgressTests : SceneTest
 		Assert.Equal(7, progress.StageOpenNum);
 		Assert.Equal(14f, progress.SelectLustStage);
 	}
+
+	[Fact]
+	public void TheHopSceneStopsTheBgmAndFadesToStageSelectAfterThreeSeconds()
+	{
+		SoundManager.Instance.PlayBGM(13);
+		AudioSource bgm = SoundManager.Instance.GetComponentsInChildren<AudioSource>()[0];
+		Make("before_sgage_select").AddComponent<before_sgage_select>();
+		Host.Frame();
+		Assert.False(bgm.isPlaying);
+
+		Host.Run(2.9f);
+		Assert.Equal("", Application.loadedLevelName);
+		Host.Run(0.2f);
+		Assert.Equal("sgage_select", Application.loadedLevelName);
+	}
 }

@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using GoogleMobileAds.Api;
+using UnityEngine;
+using Xunit;
+
+public class AdTests : SceneTest
+{
+	[Fact]
+	public void TheInterstitialShowsOnlyAtEveryFifthCount()
+	{
+		InterstitialAd.TestFill = true;
+		StringWriter log = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(log);
+		try {
+			AdManager ads = AdManager.Instance;
+			Func<int> shown = () => Regex.Matches(log.ToString(), "HandleInterstitialOpened").Count;
+			for (int round = 1; round <= 2; round++) {
+				for (int i = 0; i < 4; i++) {
+					ads.CountUp();
+					ads.ShowInterstitial();
+				}
+				Assert.Equal(round - 1, shown());
+				ads.CountUp();
+				ads.ShowInterstitial();
+				Assert.Equal(round, shown());
+			}
+		} finally {
+			Console.SetOut(console);
+			InterstitialAd.TestFill = false;
+		}
+	}
+}
