@@ -108,6 +108,28 @@ public class StageMarkerTests : SceneTest
 	}
 
 	[Fact]
+	public void ThePreviousMarkersArmSwingsAndItsSparkAppears()
+	{
+		Build();
+		GameObject first = Marker(0);
+		Transform arm = first.transform.Find("Cube");
+		arm.gameObject.AddComponent<arm_anime_00>();
+		GameObject one = Marker(1);
+		Host.Frame();
+
+		one.GetComponent<OpenStageEffectEx>().Open();
+		Host.Run(1f);
+		Assert.Equal(270f, arm.eulerAngles.z, 0);
+		Host.Run(1f);
+		Assert.Equal(100f, arm.eulerAngles.z, 0);
+		Assert.Null(arm.Find("biribiri(Clone)"));
+
+		Host.Run(2.2f);
+		Assert.Equal(0f, arm.eulerAngles.z, 0);
+		Assert.Equal(new Vector3(-44.4f, -12.21f, 309.4f), arm.Find("biribiri(Clone)").localPosition);
+	}
+
+	[Fact]
 	public void ShorteningEndsTheOpeningAtOnce()
 	{
 		Build();
