@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays the BGM and the sound effects by id. It lives across scene loads and plays through two
-/// AudioSources of its own, one for the BGM and one for the sound effects. Clips are loaded from
+/// Plays the BGM and the sound effects by id. It lives across scene loads and plays through
+/// AudioSources of its own, one for the BGM and a few for the sound effects. Clips are loaded from
 /// Resources/Sound/BGM/bgm_NN and Resources/Sound/SE/se_NN, NN being the id in two digits.
 /// </summary>
 public class SoundManager : SingletonMonoBehaviour<SoundManager> {
@@ -42,8 +42,13 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager> {
 	private const string SE_PATH = "Sound/SE/se_";
 	private const string BGM_PATH = "Sound/BGM/bgm_";
 
+	// Sound effects started together (a board's notes) each take the next source in turn, so one
+	// does not cut off another.
+	private const int SE_SOURCE_NUM = 8;
+
 	private AudioSource bgmSource;
-	private AudioSource seSource;
+	private AudioSource[] seSources = new AudioSource[SE_SOURCE_NUM];
+	private int nextSE = 0;
 
 	// Set only by PauseBGM, so ResumeBGM does not restart a BGM that was stopped.
 	private bool bgmPaused = false;
@@ -59,8 +64,10 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager> {
 
 		bgmSource = gameObject.AddComponent<AudioSource>();
 		bgmSource.loop = true;
-		seSource = gameObject.AddComponent<AudioSource>();
-		seSource.loop = false;
+		for (int i = 0; i < SE_SOURCE_NUM; i++){
+			seSources[i] = gameObject.AddComponent<AudioSource>();
+			seSources[i].loop = false;
+		}
 	}
 
 	public void PlaySE(int id){
@@ -69,12 +76,16 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager> {
 			return;
 		}
 
+		AudioSource seSource = seSources[nextSE];
+		nextSE = (nextSE + 1) % SE_SOURCE_NUM;
 		seSource.clip = clip;
 		seSource.Play();
 	}
 
 	public void StopSE(){
-		seSource.Stop();
+		foreach (AudioSource seSource in seSources){
+			seSource.Stop();
+		}
 	}
 
 	public void PlayBGM(int id){
@@ -113,7 +124,9 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager> {
 	/// </summary>
 	public void SetVolume(float volume){
 		bgmSource.volume = volume;
-		seSource.volume = volume;
+		foreach (AudioSource seSource in seSources){
+			seSource.volume = volume;
+		}
 	}
 
 	private AudioClip LoadClip(string path, int id){
