@@ -1,0 +1,93 @@
+using UnityEngine;
+using Xunit;
+
+public class StageSelectTests : StageSelectTest
+{
+	[Fact]
+	public void EntryRestoresTheLastStageAndMovingUpdatesTheNumberAndButtons()
+	{
+		SaveProgress(2, 0, 2);
+		BuildStageSelect();
+		Host.Run(0.1f);
+
+		Assert.Equal(4f, player.transform.position.x);
+		Assert.Equal("STAGE_02", stageNumText.text);
+		Assert.True(playImage.enabled);
+		Assert.False(openImage.enabled);
+
+		changeStage.RightButtonPush();
+		Host.Run(0.2f);
+
+		Assert.Equal(6f, player.transform.position.x);
+		Assert.Equal(3, select.GetCurrentStageId());
+		Assert.Equal("STAGE_03", stageNumText.text);
+		Assert.False(playImage.enabled);
+		Assert.True(openImage.enabled);
+	}
+
+	[Fact]
+	public void ThePlayerStaysBetweenStageZeroAndTheNextStageToOpen()
+	{
+		SaveProgress(1, 0, 0);
+		BuildStageSelect();
+		Host.Run(0.1f);
+
+		changeStage.LeftButtonPush();
+		Host.Run(0.2f);
+		Assert.Equal(0f, player.transform.position.x);
+
+		for (int i = 0; i < 3; i++) {
+			changeStage.RightButtonPush();
+			Host.Run(0.2f);
+		}
+		Assert.Equal(4f, player.transform.position.x);
+
+		changeStage.Swipe(-10f);
+		Assert.Equal(4f, player.transform.position.x);
+		changeStage.SwipeEnd(-0.5f);
+		Host.Run(0.2f);
+		Assert.Equal(4f, player.transform.position.x);
+	}
+
+	[Fact]
+	public void TheExtraStageIsReachedOnlyOnceItIsEnabled()
+	{
+		SaveProgress(75, 0, 75);
+		BuildStageSelect();
+		Host.Run(1.6f);
+
+		changeStage.RightButtonPush();
+		Host.Run(0.2f);
+		Assert.Equal(150f, player.transform.position.x);
+
+		SystemManager.Instance.SetEnabledExtraStage();
+		changeStage.RightButtonPush();
+		Host.Run(0.2f);
+		Assert.Equal(152f, player.transform.position.x);
+		Assert.Equal("STAGE_EX", stageNumText.text);
+
+		select.StageSelectButton();
+		Host.Run(1.1f);
+		Assert.Equal("start_EX", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void AfterAFirstClearMovingIsHeldWhileTheMarksPlay()
+	{
+		SaveProgress(2, 0, 1);
+		PlayerPrefs.SetInt("FirstClearMove", 1);
+		PlayerPrefs.SetInt("SelectedStageId", 1);
+		BuildStageSelect();
+		Host.Run(1.6f);
+
+		Assert.NotNull(markers.transform.Find("mg_01/star").GetComponent<Animator>());
+		changeStage.RightButtonPush();
+		Host.Run(0.2f);
+		Assert.Equal(2f, player.transform.position.x);
+
+		Host.Run(1.4f);
+		changeStage.RightButtonPush();
+		Host.Run(0.2f);
+		Assert.Equal(4f, player.transform.position.x);
+	}
+}
