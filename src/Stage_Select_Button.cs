@@ -254,6 +254,7 @@ public class Stage_Select_Button : MonoBehaviour
 			stage.SendMessage("AnimateMark");
 
 			markAnim = false;
+			PlayerPrefs.SetInt("FirstClearMove", 0);
 		}
 
 		// Auto move waits until 1.5 s after input opens, so the marks animation shows first.

@@ -72,7 +72,7 @@ public class StageSelectTests : StageSelectTest
 	}
 
 	[Fact]
-	public void AfterAFirstClearMovingIsHeldWhileTheMarksPlay()
+	public void AfterAFirstClearMovingIsHeldOnceWhileTheMarksPlay()
 	{
 		SaveProgress(2, 0, 1);
 		PlayerPrefs.SetInt("FirstClearMove", 1);
@@ -81,6 +81,7 @@ public class StageSelectTests : StageSelectTest
 		Host.Run(1.6f);
 
 		Assert.NotNull(markers.transform.Find("mg_01/star").GetComponent<Animator>());
+		Assert.Equal(0, PlayerPrefs.GetInt("FirstClearMove"));
 		changeStage.RightButtonPush();
 		Host.Run(0.2f);
 		Assert.Equal(2f, player.transform.position.x);
