@@ -125,7 +125,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class Resources
 	{
-		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+		internal static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
 		public static Object Load(string path)
 		{

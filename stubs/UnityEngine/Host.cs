@@ -10,10 +10,14 @@ namespace UnityEngine
 		/// <summary>Scene builders by name; Application.LoadLevel calls the one of the scene it loads.</summary>
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 
-		/// <summary>An empty scene, PlayerPrefs cleared, time 0, timeScale 1, input released.</summary>
+		/// <summary>
+		/// An empty scene, PlayerPrefs cleared, time 0, timeScale 1, input released; assets are
+		/// loaded anew.
+		/// </summary>
 		public static void Reset()
 		{
 			Scene.Clear();
+			Resources.loaded.Clear();
 			Scenes.Clear();
 			PlayerPrefs.DeleteAll();
 			Input.Reset();
