@@ -1,0 +1,65 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The first-play opening scene: the objects that openingStarter and OpeningBase look up, and the
+/// scripts that the opening's U_00 and U_01 prefabs carry (the placeholder prefabs are blank).
+/// </summary>
+public static class OpeningScene
+{
+	/// <summary>Makes the scene's objects and returns the caption text.</summary>
+	public static Text Build()
+	{
+		// The units that OpeningBase spawns: U_rotate_2 / U_rotate_blue_2 start disabled until the
+		// opening turns them on, and a renderer that it hides at the end. Loaded assets are kept,
+		// so each is equipped once.
+		Equip<U_rotate_2>("Prefab/opening/U_00");
+		Equip<U_rotate_blue_2>("Prefab/opening/U_01");
+
+		GameObject canvas = new GameObject("Canvas 1");
+		GameObject explanation = new GameObject("explanation");
+		explanation.transform.parent = canvas.transform;
+		explanation.AddComponent<RectTransform>();
+		Text caption = explanation.AddComponent<Text>();
+
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		Child("U_00_Point", camera);
+		Child("U_01_Point", camera);
+		Frame("aka_waku", camera).AddComponent<akawaku_anime>();
+		Frame("ao_waku", camera).AddComponent<aowaku_anime>();
+
+		GameObject player = new GameObject("Player");
+		player.tag = "Player";
+		player.AddComponent<opening_power_output_red>().enabled = false;
+		player.AddComponent<opening_power_output>().enabled = false;
+
+		new GameObject("Opening").AddComponent<openingStarter>();
+		return caption;
+	}
+
+	static GameObject Child(string name, GameObject parent)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	/// <summary>A red or blue frame on the camera, transparent until it blinks.</summary>
+	static GameObject Frame(string name, GameObject parent)
+	{
+		GameObject go = Child(name, parent);
+		go.AddComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0f);
+		return go;
+	}
+
+	static void Equip<T>(string prefab) where T : MonoBehaviour
+	{
+		GameObject asset = (GameObject)Resources.Load(prefab);
+		if (asset.GetComponent<T>() == null) {
+			asset.AddComponent<MeshRenderer>();
+			asset.AddComponent<T>().enabled = false;
+		}
+	}
+}

@@ -1,0 +1,115 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class OpeningTests : SceneTest
+{
+	static readonly Vector3 Right = new Vector3(960, 360, 0);
+	static readonly Vector3 Left = new Vector3(320, 360, 0);
+
+	/// <summary>Frames until the condition holds; fails after 30 s of frames.</summary>
+	static void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 30 * 60 && !done(); i++) {
+			Host.Frame();
+		}
+		Assert.True(done());
+	}
+
+	/// <summary>Waits for the caption, then half a second more, as a player reads it.</summary>
+	static void Read(Text caption, string text)
+	{
+		Until(() => caption.text == text);
+		Host.Run(0.5f);
+	}
+
+	static void Touch(Vector3 at, bool down)
+	{
+		Input.SetMouseButton(0, down, at);
+		Host.Frame();
+	}
+
+	static void Tap(Vector3 at)
+	{
+		Touch(at, true);
+		Touch(at, false);
+	}
+
+	/// <summary>Holds a side until the power it charges is on, then lets go.</summary>
+	static void Hold(Vector3 at, Behaviour power)
+	{
+		Input.SetMouseButton(0, true, at);
+		Until(() => power.enabled);
+		Touch(at, false);
+	}
+
+	static bool Exists(string name)
+	{
+		return GameObject.Find(name) != null;
+	}
+
+	static bool Blinking(string frame)
+	{
+		return GameObject.Find("Main Camera/" + frame).renderer.material.color.a > 0f;
+	}
+
+	[Fact]
+	public void TheJapaneseTouchOpeningRunsFromTheFirstCaptionToTheClosingCube()
+	{
+		Application.systemLanguage = SystemLanguage.Japanese;
+		Text caption = OpeningScene.Build();
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		opening_power_output_red red = player.GetComponent<opening_power_output_red>();
+		opening_power_output both = player.GetComponent<opening_power_output>();
+
+		Read(caption, "■画面をタッチしてください");
+		Tap(Right);
+		Read(caption, "■右画面をタッチしてred_ENERGYを溜めてください");
+		Hold(Right, red);
+		Assert.False(Exists("opening_red_power(Clone)"));
+		Tap(Right);
+		Read(caption, "connected!");
+		Assert.True(Exists("opening_red_power(Clone)"));
+		Tap(Right);
+		Read(caption, "■右画面をタッチすることでred_POWERを使用できます");
+		Assert.True(Blinking("aka_waku"));
+		Tap(Right);
+
+		Read(caption, "■同様に左画面をタッチしてblue_ENERGYを溜めてください");
+		Hold(Left, both);
+		Assert.False(red.enabled);
+		Assert.False(Exists("opening_blue_power(Clone)"));
+		Tap(Left);
+		Read(caption, "connected!");
+		Assert.True(Exists("opening_blue_power(Clone)"));
+		Tap(Left);
+		Read(caption, "■左画面をタッチすることでblue_POWERを使用できます");
+		Assert.True(Blinking("ao_waku"));
+		Tap(Left);
+
+		Read(caption, "■準備は完了しました");
+		Assert.False(Exists("opening_Lust_CUBE(Clone)"));
+		Tap(Right);
+		Until(() => Exists("opening_Lust_CUBE(Clone)"));
+		Assert.Equal("■引き続きmg_CUBEの世界をお楽しみください", caption.text);
+		Assert.False(GameObject.Find("U_00(Clone)").renderer.enabled);
+		Assert.False(GameObject.Find("U_01(Clone)").renderer.enabled);
+	}
+
+	[Fact]
+	public void TheEnglishGamepadOpeningIsTheGamepadVariantAndSubmitGoesOn()
+	{
+		Input.SetJoystickNames("pad");
+		Text caption = OpeningScene.Build();
+
+		Read(caption, "■Push a button to continue");
+		Assert.NotNull(GameObject.Find("Opening").GetComponent<OpeningEngForGamePad>());
+		Assert.Equal(new Vector2(700f, -135f), caption.GetComponent<RectTransform>().anchoredPosition);
+		Assert.False(Exists("U_00(Clone)"));
+		Input.SetButton("Submit", true);
+		Host.Frame();
+		Input.SetButton("Submit", false);
+		Until(() => Exists("U_00(Clone)"));
+	}
+}
