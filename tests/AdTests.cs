@@ -12,8 +12,8 @@ public class AdTests : SceneTest
 	{
 		InterstitialAd.TestFill = true;
 		StringWriter log = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(log);
+		TextWriter console = Console.Error;
+		Console.SetError(log);
 		try {
 			AdManager ads = AdManager.Instance;
 			Func<int> shown = () => Regex.Matches(log.ToString(), "HandleInterstitialOpened").Count;
@@ -28,7 +28,7 @@ public class AdTests : SceneTest
 				Assert.Equal(round, shown());
 			}
 		} finally {
-			Console.SetOut(console);
+			Console.SetError(console);
 			InterstitialAd.TestFill = false;
 		}
 	}

@@ -74,21 +74,22 @@ namespace UnityEngine
 		public static int height = 720;
 	}
 
+	/// <summary>The log goes to the standard error stream.</summary>
 	public static class Debug
 	{
 		public static void Log(object message)
 		{
-			Console.WriteLine(message);
+			Console.Error.WriteLine(message);
 		}
 
 		public static void LogWarning(object message)
 		{
-			Console.WriteLine("Warning: " + message);
+			Console.Error.WriteLine("Warning: " + message);
 		}
 
 		public static void LogError(object message)
 		{
-			Console.WriteLine("Error: " + message);
+			Console.Error.WriteLine("Error: " + message);
 		}
 	}
 

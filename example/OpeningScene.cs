@@ -2,8 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The first-play opening scene: the objects that openingStarter and OpeningBase look up, and the
-/// scripts that the opening's U_00 and U_01 prefabs carry (the placeholder prefabs are blank).
+/// The first-play opening scene, as Unity would load it: the objects that openingStarter,
+/// OpeningBase and the back key look up, and the scripts that the opening's U_00 and U_01 prefabs
+/// carry (the placeholder prefabs are blank).
 /// </summary>
 public static class OpeningScene
 {
@@ -11,8 +12,7 @@ public static class OpeningScene
 	public static Text Build()
 	{
 		// The units that OpeningBase spawns: U_rotate_2 / U_rotate_blue_2 start disabled until the
-		// opening turns them on, and a renderer that it hides at the end. Loaded assets are kept,
-		// so each is equipped once.
+		// opening turns them on, and a renderer that it hides at the end.
 		Equip<U_rotate_2>("Prefab/opening/U_00");
 		Equip<U_rotate_blue_2>("Prefab/opening/U_01");
 
@@ -34,6 +34,17 @@ public static class OpeningScene
 		player.tag = "Player";
 		player.AddComponent<opening_power_output_red>().enabled = false;
 		player.AddComponent<opening_power_output>().enabled = false;
+
+		GameObject dialog = new GameObject("TitleBackDialog");
+		dialog.tag = "TitleBackDialog";
+		Child("DialogFrameImage", dialog).AddComponent<Animator>();
+		Child("DialogText", dialog).AddComponent<Text>();
+		dialog.AddComponent<TitleBackDialog>();
+
+		GameObject backButton = new GameObject("BackButton");
+		backButton.SetActive(false);
+		backButton.AddComponent<BackButtonController>().sceneType = "opening";
+		backButton.SetActive(true);
 
 		new GameObject("Opening").AddComponent<openingStarter>();
 		return caption;
