@@ -65,7 +65,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static int frameCount { get; internal set; }
 	}
 
 	public static class Screen
@@ -107,16 +106,12 @@ namespace UnityEngine
 		public static int GetInt(string key) { return Get(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
 		public static float GetFloat(string key) { return Get(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static string GetString(string key) { return Get(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 	}
 
 	/// <summary>

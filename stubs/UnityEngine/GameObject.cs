@@ -15,16 +15,8 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object")
+		public GameObject(string name) : this(name, false)
 		{
-		}
-
-		public GameObject(string name)
-		{
-			this.name = name;
-			trans = new Transform();
-			Attach(trans);
-			Scene.Add(this);
 		}
 
 		internal GameObject(string name, bool asset)

@@ -24,7 +24,6 @@ namespace UnityEngine
 			Time.time = 0f;
 			Time.deltaTime = 0f;
 			Time.unscaledDeltaTime = 0f;
-			Time.frameCount = 0;
 			Time.timeScale = 1f;
 			Random.generator = new System.Random(0);
 			Application.loadedLevelName = "";

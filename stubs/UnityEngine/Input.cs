@@ -7,9 +7,7 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
-		Return = 13,
 		Escape = 27,
-		Space = 32,
 	}
 
 	public static class Input
@@ -74,7 +72,6 @@ namespace UnityEngine
 			return (string[])joysticks.Clone();
 		}
 
-		public static bool GetKey(KeyCode key) { return held.Contains("key:" + key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains("key:" + key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains("key:" + key); }
 		public static bool GetButton(string buttonName) { return held.Contains("button:" + buttonName); }

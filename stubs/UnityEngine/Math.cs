@@ -70,11 +70,6 @@ namespace UnityEngine
 			return (a - b).magnitude;
 		}
 
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-		{
-			return a + (b - a) * t;
-		}
-
 		public static Vector3 Scale(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
@@ -223,10 +218,6 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
-		{
-		}
-
 		public static Color white {
 			get { return new Color(1f, 1f, 1f, 1f); }
 		}
@@ -247,27 +238,14 @@ namespace UnityEngine
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static int Max(int a, int b) { return Math.Max(a, b); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
-		public static float Max(float a, float b) { return Math.Max(a, b); }
-		public static float Min(float a, float b) { return Math.Min(a, b); }
 
 		public static float Clamp(float value, float min, float max)
 		{
 			return value < min ? min : value > max ? max : value;
-		}
-
-		public static float Clamp01(float value)
-		{
-			return Clamp(value, 0f, 1f);
-		}
-
-		public static float Lerp(float a, float b, float t)
-		{
-			return a + (b - a) * Clamp01(t);
 		}
 	}
 
@@ -282,11 +260,6 @@ namespace UnityEngine
 		public static int Range(int min, int max)
 		{
 			return max > min ? generator.Next(min, max) : min;
-		}
-
-		public static float Range(float min, float max)
-		{
-			return min + (max - min) * value;
 		}
 	}
 }

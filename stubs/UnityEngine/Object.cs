@@ -125,10 +125,5 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
 	}
 }

@@ -153,7 +153,6 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.frameCount++;
 			foreach (KeyValuePair<float, Object> entry in timed.ToArray()) {
 				if (entry.Key <= Time.time) {
 					timed.Remove(entry);
