@@ -35,6 +35,7 @@ namespace Localization {
 
 			// Title-back dialog
 			{ "TitleBack:Return", "Return to the title screen?" },
+			{ "StageSelectBack:Return", "Return to stage select?" },
 
 			// Settings dialog
 			{ "config:GraphicHigh", "High: all effects on. Best on fast devices." },

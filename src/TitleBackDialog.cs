@@ -4,7 +4,8 @@ using UnityEngine.UI;
 
 public class TitleBackDialog : MonoBehaviour
 {
-	string	nextSceneName = "Title";
+	protected string	nextSceneName = "Title";
+	protected string	messageKey = "TitleBack:Return";
 	float		fadeInterval = 1.0f;
 
 	Animator				titleBackDialogAnimator;
@@ -140,7 +141,7 @@ public class TitleBackDialog : MonoBehaviour
 		titleBackDialogAnimator.SetTrigger( "PushButton" );
 		opened = true;
 
-		transform.Find( "DialogText" ).GetComponent<Text>().text = Localization.LocalizeLanguage.Get( "TitleBack:Return" );
+		transform.Find( "DialogText" ).GetComponent<Text>().text = Localization.LocalizeLanguage.Get( messageKey );
 
 		// ゲームパッド設定下
 		if ( enableGamePad ) {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class TutorialBackKeyTests : SceneTest
@@ -8,6 +9,7 @@ public class TutorialBackKeyTests : SceneTest
 	{
 		GameObject dialog = Make("StageSelectBackDialog");
 		Make("DialogFrameImage", dialog).AddComponent<Animator>();
+		Make("DialogText", dialog).AddComponent<Text>();
 		StageSelectBackDialog backDialog = dialog.AddComponent<StageSelectBackDialog>();
 		GameObject controller = Make("BackButtonController");
 		controller.SetActive(false);
