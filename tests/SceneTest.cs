@@ -38,4 +38,32 @@ public abstract class SceneTest
 	{
 		return go.transform.Find(path).gameObject.renderer.enabled;
 	}
+
+	/// <summary>
+	/// Stage marker mg_NN 2 units apart on x, closed, with its parts' renderers as a scene holds
+	/// them; stage 0 carries the First variant.
+	/// </summary>
+	protected static GameObject StageMarker(GameObject markers, int id)
+	{
+		GameObject mark = Make(string.Format("mg_{0:00}", id), markers);
+		mark.SetActive(false);
+		mark.transform.position = new Vector3(id * 2, 0, 0);
+		if (id > 0) {
+			Shape("close", mark, true);
+			Shape("Upoint_100", mark);
+		}
+		Shape("middle", mark, id == 0);
+		GameObject cube = Make("Cube", mark);
+		Shape("middle_arm", cube, id == 0);
+		Shape("open", mark);
+		Shape("star", mark);
+		Shape("P", mark);
+		if (id == 0) {
+			mark.AddComponent<OpenStageEffectExFirst>().stageId = id;
+		} else {
+			mark.AddComponent<OpenStageEffectEx>().stageId = id;
+		}
+		mark.SetActive(true);
+		return mark;
+	}
 }

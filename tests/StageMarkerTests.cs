@@ -21,26 +21,7 @@ public class StageMarkerTests : SceneTest
 
 	GameObject Marker(int id)
 	{
-		GameObject mark = Make(string.Format("mg_{0:00}", id), markers);
-		mark.SetActive(false);
-		mark.transform.position = new Vector3(id * 2, 0, 0);
-		if (id > 0) {
-			Shape("close", mark, true);
-			Shape("Upoint_100", mark);
-		}
-		Shape("middle", mark, id == 0);
-		GameObject cube = Make("Cube", mark);
-		Shape("middle_arm", cube, id == 0);
-		Shape("open", mark);
-		Shape("star", mark);
-		Shape("P", mark);
-		if (id == 0) {
-			mark.AddComponent<OpenStageEffectExFirst>().stageId = id;
-		} else {
-			mark.AddComponent<OpenStageEffectEx>().stageId = id;
-		}
-		mark.SetActive(true);
-		return mark;
+		return StageMarker(markers, id);
 	}
 
 	void Build()

@@ -49,28 +49,6 @@ public abstract class StageSelectTest : SceneTest
 		Make(name, parent).AddComponent<RectTransform>();
 	}
 
-	void Marker(int id)
-	{
-		GameObject mark = Make(string.Format("mg_{0:00}", id), markers);
-		mark.SetActive(false);
-		mark.transform.position = new Vector3(id * 2, 0, 0);
-		if (id > 0) {
-			Shape("close", mark, true);
-			Shape("Upoint_100", mark);
-		}
-		Shape("middle", mark, id == 0);
-		Shape("middle_arm", Make("Cube", mark), id == 0);
-		Shape("open", mark);
-		Shape("star", mark);
-		Shape("P", mark);
-		if (id == 0) {
-			mark.AddComponent<OpenStageEffectExFirst>().stageId = id;
-		} else {
-			mark.AddComponent<OpenStageEffectEx>().stageId = id;
-		}
-		mark.SetActive(true);
-	}
-
 	void SpecialButton(string name, bool front)
 	{
 		Make("icon", WithAnimator(name)).AddComponent<Image>();
@@ -129,7 +107,7 @@ public abstract class StageSelectTest : SceneTest
 		emitter.openEffectBase = Make("Eff_open");
 		emitter.shikakuEffectBase = Make("Eff_shikaku");
 		for (int id = 0; id < 4; id++) {
-			Marker(id);
+			StageMarker(markers, id);
 		}
 
 		player = Make("Player", null, "Player");
