@@ -122,6 +122,11 @@ public class ArrowMusicProps : MonoBehaviour {
         // 「赤パワー」と青矢印を「青パワー」赤矢印をくっつけると成功
         if (powerName == reactPowerTagName) {
             EmitSuccessEffect();
+            // The Player launches the ball toward this arrow's target.
+            ArrowReceive receive = GameObject.FindWithTag("Player").GetComponent<ArrowReceive>();
+            if (receive != null) {
+                receive.onHit(color, id);
+            }
         }
         else {
             EmitFailedEffect();

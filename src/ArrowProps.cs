@@ -69,6 +69,7 @@ public class ArrowProps : MonoBehaviour {
         if( powerName == reactPowerTagName ) {
             // 「赤パワー」と青矢印を「青パワー」赤矢印をくっつけると成功
             EmitSuccessEffect();
+            LaunchPlayer();
 		}else{
 			EmitFailedEffect ();
 		}
@@ -120,6 +121,24 @@ public class ArrowProps : MonoBehaviour {
 
         // 消える状態の時のみこっちも消える
         if( destroyInCollision ) { Destroy (gameObject); }
+    }
+
+    /// <summary>
+    /// Hands the hit to the arrow receiver that the stage gives the Player, which launches the
+    /// ball toward this arrow's target.
+    /// </summary>
+    void LaunchPlayer ()
+    {
+        GameObject player = GameObject.FindWithTag("Player");
+        if (player.GetComponent<ArrowReceiveEx>() != null) {
+            player.GetComponent<ArrowReceiveEx>().onHit(color, id);
+        }
+        if (player.GetComponent<ArrowReceiveEndless>() != null) {
+            player.GetComponent<ArrowReceiveEndless>().onHit(color, id);
+        }
+        if (player.GetComponent<ArrowReceive>() != null) {
+            player.GetComponent<ArrowReceive>().onHit(color, id);
+        }
     }
 
     int GetSEId(int lastCount) {

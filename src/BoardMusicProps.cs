@@ -108,6 +108,11 @@ public class BoardMusicProps : MonoBehaviour
 		if (other.gameObject.tag == reactPowerTagName)
 		{
 			EmitSuccessEffect();
+			// The music stage's Player launches the ball along this board.
+			var receive	= GameObject.FindWithTag("Player").GetComponent<BoardReceiveMusic>();
+			if (receive != null){
+				receive.onHit(color, id);
+			}
 		}
 		else
 		{

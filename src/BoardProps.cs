@@ -61,6 +61,7 @@ public class BoardProps : MonoBehaviour
 		if (other.gameObject.tag == reactPowerTagName)
 		{
 			EmitSuccessEffect();
+			LaunchPlayer();
 		}
 		else
 		{
@@ -99,6 +100,24 @@ public class BoardProps : MonoBehaviour
 	private void EmitFailedEffect()
 	{
 		Instantiate(collideEffect, transform.position, transform.rotation);
+	}
+
+	/// <summary>
+	/// Hands the hit to the board receiver that the stage gives the Player, which snaps the ball to
+	/// this board's core and launches it along the board.
+	/// </summary>
+	private void LaunchPlayer()
+	{
+		var player	= GameObject.FindWithTag("Player");
+		if (player.GetComponent<BoardReceiveEx>() != null){
+			player.GetComponent<BoardReceiveEx>().onHit(color, id);
+		}
+		if (player.GetComponent<BoardReceiveEndless>() != null){
+			player.GetComponent<BoardReceiveEndless>().onHit(color, id);
+		}
+		if (player.GetComponent<BoardReceive>() != null){
+			player.GetComponent<BoardReceive>().onHit(color, id);
+		}
 	}
 
 	private int GetSEId(int lastCount)

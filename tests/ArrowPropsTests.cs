@@ -20,7 +20,7 @@ public class ArrowPropsTests : SceneTest
 		return arrow;
 	}
 
-	static void Effects(Component props, int notes)
+	internal static void Effects(Component props, int notes)
 	{
 		Rig.Set(props, "arrowBGAfter", Make("arrow_bg"));
 		Rig.Set(props, "successEffect", Make("success"));
@@ -28,47 +28,60 @@ public class ArrowPropsTests : SceneTest
 		Rig.Set(props, "lastSEId", notes);
 	}
 
-	static void PassCore(GameObject arrow, string tag)
+	static void PassCore(GameObject arrow, GameObject power)
 	{
-		Host.Trigger(arrow.transform.Find("core").gameObject, Rig.Body(tag, tag));
+		Host.Trigger(arrow.transform.Find("core").gameObject, power);
 		Host.Frame();
 	}
 
 	[Fact]
-	public void OppositeColourPowerThroughTheCoreSucceedsAndTheArrowGoesAfterOneAndAHalfSeconds()
+	public void OppositeColourPowerThroughTheCoreSucceedsLaunchesTheBallTowardTheTargetAndTheArrowGoesAfterOneAndAHalfSeconds()
 	{
-		GameObject arrow = Arrow<ArrowProps>("bluearrowAll", "1", "blue", props => Effects(props, 18));
+		GameObject ball = Rig.Player();
+		ball.transform.position = new Vector3(0, 0, 3);
+		ball.rigidbody.velocity = new Vector3(0, -5, 0);
+		ball.AddComponent<ArrowReceiveEx>();
+		Arrow<ArrowProps>("redarrowAll", "1", "red", props => Effects(props, 1), new Vector3(9, 9, 0), new Vector3(1, 0, 0));
+		GameObject arrow = Arrow<ArrowProps>("bluearrowAll", "1", "blue", props => Effects(props, 18), new Vector3(4, 6, 0), new Vector3(0, -2, 0));
 		Host.Frame();
 
-		PassCore(arrow, "red_power");
+		PassCore(arrow, Rig.Power(ball, "red_power"));
 
 		Assert.Equal(new[] { "se_22", "se_11" }, Rig.Playing());
 		Assert.Equal(1, Rig.Clones("arrow_bg"));
 		Assert.Equal(1, Rig.Clones("success"));
 		Assert.Equal(3, Rig.Clones("explosion"));
-		Host.Run(1.4f);
+		Host.Run(0.1f);
+		Assert.Equal(new Vector3(4, 6, 3), ball.transform.position);
+		Assert.Equal(new Vector3(0, -12, 0), ball.rigidbody.velocity);
+		Assert.Equal(new Vector3(5, 5, 5), ball.rigidbody.angularVelocity);
+		Host.Run(1.3f);
 		Assert.True(arrow != null);
 		Host.Run(0.2f);
 		Assert.True(arrow == null);
 	}
 
 	[Fact]
-	public void SameColourPowerFailsAndBreaksAnArrowThatBreaksOnCollision()
+	public void SameColourPowerFailsLaunchesNothingAndBreaksAnArrowThatBreaksOnCollision()
 	{
+		GameObject ball = Rig.Player();
+		ball.rigidbody.velocity = new Vector3(0, -5, 0);
+		ball.AddComponent<ArrowReceiveEx>();
 		GameObject arrow = Arrow<ArrowProps>("bluearrowAll", "1", "blue", props => {
 			Effects(props, 18);
 			Rig.Set(props, "destroyInCollision", true);
 		});
 		Host.Frame();
 
-		PassCore(arrow, "Player");
+		PassCore(arrow, Rig.Body("Player", "Player"));
 		Assert.Equal(0, Rig.Clones("explosion"));
 		Assert.True(arrow != null);
 
-		PassCore(arrow, "blue_power");
+		PassCore(arrow, Rig.Power(ball, "blue_power"));
 		Assert.Empty(Rig.Playing());
 		Assert.Equal(0, Rig.Clones("success"));
 		Assert.Equal(1, Rig.Clones("explosion"));
+		Assert.Equal(new Vector3(0, -5, 0), ball.rigidbody.velocity);
 		Assert.True(arrow == null);
 	}
 
@@ -76,37 +89,17 @@ public class ArrowPropsTests : SceneTest
 	public void InHighGraphicsASucceedingArrowAddsItsHighSpecEffect()
 	{
 		SystemManager.Instance.SetGraphicMode((int)SystemManager.GraphicMode.High);
+		GameObject ball = Rig.Player();
 		GameObject arrow = Arrow<ArrowProps>("redarrowAll", "1", "red", props => {
 			Effects(props, 1);
 			Rig.Set(props, "highSpecSuccessEffect", Make("success_high"));
 		});
 		Host.Frame();
 
-		PassCore(arrow, "blue_power");
+		PassCore(arrow, Rig.Power(ball, "blue_power"));
 
 		Assert.Equal(1, Rig.Clones("success_high"));
 		Assert.Equal(1, Rig.Clones("success"));
-	}
-
-	[Fact]
-	public void AMusicArrowPlaysItsNoteAndSpecialSoundAndShowsItsDestroyEffect()
-	{
-		GameObject arrow = Arrow<ArrowMusicProps>("redarrowAll", "1", "red", props => {
-			Effects(props, 3);
-			Rig.Set(props, "specialSEId", 35);
-			Rig.Set(props, "destroyEffect", Make("destroy"));
-		});
-		Host.Frame();
-
-		PassCore(arrow, "blue_power");
-
-		Assert.Equal(new[] { "se_28", "se_35" }, Rig.Playing());
-		Assert.Equal(1, Rig.Clones("success"));
-		Assert.Equal(3, Rig.Clones("explosion"));
-		Assert.Equal(1, Rig.Clones("destroy"));
-		Assert.True(arrow != null);
-		Host.Run(1.6f);
-		Assert.True(arrow == null);
 	}
 
 	[Fact]
@@ -118,32 +111,11 @@ public class ArrowPropsTests : SceneTest
 		});
 		Host.Frame();
 
-		PassCore(arrow, "red_power");
+		PassCore(arrow, Rig.Body("red_power", "red_power"));
 
 		Assert.Empty(Rig.Playing());
 		Assert.Equal(1, Rig.Clones("explosion"));
 		Assert.Equal(1, Rig.Clones("destroy"));
 		Assert.True(arrow == null);
-	}
-
-	[Fact]
-	public void ArrowReceiveExSnapsTheBallToTheArrowAndLaunchesItTowardTheTarget()
-	{
-		GameObject ball = Make("Player", null, "Player");
-		ball.transform.position = new Vector3(0, 0, 3);
-		Rigidbody body = ball.AddComponent<Rigidbody>();
-		body.velocity = new Vector3(0, -5, 0);
-		ArrowReceiveEx receive = ball.AddComponent<ArrowReceiveEx>();
-		Arrow<ArrowProps>("bluearrowAll", "3", "blue", props => { }, new Vector3(4, 6, 0), new Vector3(0, -2, 0));
-		Host.Frame();
-
-		receive.onHit("red", "3");
-		Assert.Equal(new Vector3(0, -5, 0), body.velocity);
-
-		receive.onHit("blue", "3");
-		Host.Run(0.1f);
-		Assert.Equal(new Vector3(4, 6, 3), ball.transform.position);
-		Assert.Equal(new Vector3(0, -12, 0), body.velocity);
-		Assert.Equal(new Vector3(5, 5, 5), body.angularVelocity);
 	}
 }

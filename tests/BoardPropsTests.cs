@@ -20,7 +20,7 @@ public class BoardPropsTests : SceneTest
 		return board;
 	}
 
-	static void Effects(Component props, int notes)
+	internal static void Effects(Component props, int notes)
 	{
 		Rig.Set(props, "successEffectExplosion", Make("explosion"));
 		Rig.Set(props, "successEffect00", Make("success00"));
@@ -30,12 +30,16 @@ public class BoardPropsTests : SceneTest
 	}
 
 	[Fact]
-	public void SameColourPowerPlaysTheBoardsNotesAndEffects()
+	public void SameColourPowerPlaysTheBoardsNotesAndEffectsAndLaunchesTheBallAlongTheBoard()
 	{
-		GameObject board = Board<BoardProps>("redboard", "1", "red", props => Effects(props, 207));
+		GameObject ball = Rig.Player();
+		ball.rigidbody.velocity = new Vector3(0, -5, 0);
+		ball.AddComponent<BoardReceiveEx>();
+		Board<BoardProps>("redboard", "1", "red", props => Effects(props, 207), new Vector3(10, 0, 0), new Vector3(2, 1, 0));
+		GameObject board = Board<BoardProps>("blueboard", "1", "blue", props => Effects(props, 207), new Vector3(-10, 0, 0), new Vector3(-1, 2, 0));
 		Host.Frame();
 
-		Host.Trigger(board, Rig.Body("red_power", "red_power"));
+		Host.Trigger(board, Rig.Power(ball, "blue_power"));
 		Host.Frame();
 
 		Assert.Equal(new[] { "se_05", "se_10" }, Rig.Playing());
@@ -44,11 +48,18 @@ public class BoardPropsTests : SceneTest
 		Assert.Equal(1, Rig.Clones("success01"));
 		Assert.Equal(1, Rig.Clones("collide"));
 		Assert.True(board != null);
+		Host.Run(0.1f);
+		Assert.Equal(new Vector3(-10, 1, 0), ball.transform.position);
+		Assert.Equal(new Vector3(-10, 20, 0), ball.rigidbody.velocity);
+		Assert.Equal(new Vector3(5, 5, 5), ball.rigidbody.angularVelocity);
 	}
 
 	[Fact]
-	public void OppositeColourPowerOnlyCollidesAndABreakingBoardReportsItsEnd()
+	public void OppositeColourPowerOnlyCollidesLaunchesNothingAndABreakingBoardReportsItsEnd()
 	{
+		GameObject ball = Rig.Player();
+		ball.rigidbody.velocity = new Vector3(0, -5, 0);
+		ball.AddComponent<BoardReceiveEx>();
 		BoardProps props = null;
 		GameObject board = Board<BoardProps>("redboard", "1", "red", p => {
 			Effects(p, 207);
@@ -59,27 +70,30 @@ public class BoardPropsTests : SceneTest
 		props.SetOnDestroyedCallback((id, color) => ended = id + " " + color);
 		Host.Frame();
 
-		Host.Trigger(board, Rig.Body("blue_power", "blue_power"));
+		Host.Trigger(board, Rig.Power(ball, "blue_power"));
 		Host.Frame();
 
 		Assert.Empty(Rig.Playing());
 		Assert.Equal(0, Rig.Clones("explosion"));
 		Assert.Equal(1, Rig.Clones("collide"));
+		Assert.Equal(new Vector3(0, -5, 0), ball.rigidbody.velocity);
 		Assert.True(board == null);
 		Assert.Equal("1 red", ended);
 	}
 
 	[Fact]
-	public void AMusicBoardPlaysItsNoteAndSpecialSoundAndBreaks()
+	public void AMusicBoardPlaysItsNoteAndSpecialSoundLaunchesTheBallAndBreaks()
 	{
-		GameObject board = Board<BoardMusicProps>("blueboard", "1", "blue", props => {
+		GameObject ball = Rig.Player();
+		ball.AddComponent<BoardReceiveMusic>();
+		GameObject board = Board<BoardMusicProps>("blueboard", "2", "blue", props => {
 			Effects(props, 8);
 			Rig.Set(props, "specialSEId", 35);
 			Rig.Set(props, "destroyEffect", Make("destroy"));
-		});
+		}, new Vector3(10, 0, 0), new Vector3(2, 1, 0));
 		Host.Frame();
 
-		Host.Trigger(board, Rig.Body("blue_power", "blue_power"));
+		Host.Trigger(board, Rig.Power(ball, "blue_power"));
 		Host.Frame();
 
 		Assert.Equal(new[] { "se_32", "se_35" }, Rig.Playing());
@@ -87,6 +101,9 @@ public class BoardPropsTests : SceneTest
 		Assert.Equal(1, Rig.Clones("destroy"));
 		Assert.Equal(0, Rig.Clones("collide"));
 		Assert.True(board == null);
+		Host.Run(0.1f);
+		Assert.Equal(new Vector3(10, 1, 0), ball.transform.position);
+		Assert.Equal(new Vector3(20, 10, 0), ball.rigidbody.velocity);
 	}
 
 	[Fact]
@@ -108,6 +125,7 @@ public class BoardPropsTests : SceneTest
 	public void InHighGraphicsAMusicBoardBreaksWithItsHighSpecEffect()
 	{
 		SystemManager.Instance.SetGraphicMode((int)SystemManager.GraphicMode.High);
+		GameObject ball = Rig.Player();
 		GameObject board = Board<BoardMusicProps>("redboard", "1", "red", props => {
 			Effects(props, 8);
 			Rig.Set(props, "destroyEffect", Make("destroy"));
@@ -115,46 +133,10 @@ public class BoardPropsTests : SceneTest
 		});
 		Host.Frame();
 
-		Host.Trigger(board, Rig.Body("red_power", "red_power"));
+		Host.Trigger(board, Rig.Power(ball, "red_power"));
 		Host.Frame();
 
 		Assert.Equal(1, Rig.Clones("destroy_high"));
 		Assert.Equal(0, Rig.Clones("destroy"));
-	}
-
-	[Fact]
-	public void BoardReceiveExSnapsTheBallToTheCoreAndLaunchesItAlongTheBoardOfItsColour()
-	{
-		GameObject ball = Make("Player", null, "Player");
-		Rigidbody body = ball.AddComponent<Rigidbody>();
-		body.velocity = new Vector3(0, -5, 0);
-		BoardReceiveEx receive = ball.AddComponent<BoardReceiveEx>();
-		Board<BoardProps>("redboard", "1", "red", props => { }, new Vector3(10, 0, 0), new Vector3(2, 1, 0));
-		Board<BoardProps>("blueboard", "1", "blue", props => { }, new Vector3(-10, 0, 0), new Vector3(-1, 2, 0));
-		Host.Frame();
-
-		receive.onHit("blue", "1");
-		Host.Run(0.1f);
-
-		Assert.Equal(new Vector3(-10, 1, 0), ball.transform.position);
-		Assert.Equal(new Vector3(-10, 20, 0), body.velocity);
-		Assert.Equal(new Vector3(5, 5, 5), body.angularVelocity);
-	}
-
-	[Fact]
-	public void BoardReceiveMusicSnapsTheBallToTheCoreAndLaunchesItAlongAMusicBoard()
-	{
-		GameObject ball = Make("Player", null, "Player");
-		Rigidbody body = ball.AddComponent<Rigidbody>();
-		body.velocity = new Vector3(0, -5, 0);
-		BoardReceiveMusic receive = ball.AddComponent<BoardReceiveMusic>();
-		Board<BoardMusicProps>("redboard", "2", "red", props => { }, new Vector3(10, 0, 0), new Vector3(2, 1, 0));
-		Host.Frame();
-
-		receive.onHit("red", "2");
-		Host.Run(0.1f);
-
-		Assert.Equal(new Vector3(10, 1, 0), ball.transform.position);
-		Assert.Equal(new Vector3(20, 10, 0), body.velocity);
 	}
 }

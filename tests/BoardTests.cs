@@ -16,18 +16,23 @@ public class BoardTests : SceneTest
 	}
 
 	[Fact]
-	public void AHitSnapsTheBallToTheBoardCoreAndLaunchesItAlongTheBoard()
+	public void OnAStageWithBoardsFoundByNameTheBallIsSnappedToTheHitBoardsCoreAndLaunched()
 	{
 		Part("blueboard_2", "blueboard", new Vector3(10, 0, 0));
 		Part("blueboard_Core_2", "blueboardCore", new Vector3(10, 1, 0));
 		Part("blueboard_kodomo_2", "blueboardKodomo", new Vector3(10.5f, 1.5f, 0));
 		Part("blueboard_3", "blueboard", new Vector3(0, 0, 0));
 		Part("blueboard_kodomo_3", "blueboardKodomo", new Vector3(0, -1, 0));
-		GameObject ball = Ball();
-		BoardReceive receive = ball.AddComponent<BoardReceive>();
+		GameObject board = GameObject.Find("blueboard_2");
+		BoardProps props = board.AddComponent<BoardProps>();
+		Rig.Set(props, "id", "2");
+		Rig.Set(props, "color", "blue");
+		BoardPropsTests.Effects(props, 1);
+		GameObject ball = Rig.Player();
+		ball.AddComponent<BoardReceive>();
 		Host.Frame();
 
-		receive.onHit("blue", "2");
+		Host.Trigger(board, Rig.Power(ball, "blue_power"));
 
 		Assert.Equal(new Vector3(5, 15, 0), ball.rigidbody.velocity);
 		Assert.Equal(new Vector3(5, 5, 5), ball.rigidbody.angularVelocity);

@@ -43,16 +43,16 @@ public class EndlessTests : SceneTest
 	}
 
 	/// <summary>The Player with the endless receivers 10 up, and the spawner of replacements at x 5.</summary>
-	static void EndlessStage()
+	static GameObject EndlessStage()
 	{
-		GameObject player = Make("Player", null, "Player");
+		GameObject player = Rig.Player();
 		player.transform.position = new Vector3(0, 10, 0);
-		player.AddComponent<Rigidbody>();
 		player.AddComponent<BoardReceiveEndless>();
 		player.AddComponent<ArrowReceiveEndless>();
 		GameObject spawner = Make("Gimmick_instance");
 		spawner.transform.position = new Vector3(5, 0, 0);
 		spawner.AddComponent<end_less_Gmmick_instanceEx>();
+		return player;
 	}
 
 	/// <summary>
@@ -98,14 +98,20 @@ public class EndlessTests : SceneTest
 	}
 
 	[Fact]
-	public void ADestroyedEndlessBoardIsReplacedAheadOfThePlayerAndItsReplacementToo()
+	public void AnEndlessBoardLaunchesTheBallAndBreaksAndIsReplacedAheadOfThePlayerAndItsReplacementToo()
 	{
-		EndlessStage();
+		GameObject player = EndlessStage();
 		Board((GameObject)Resources.Load("Prefab/end_less/redboardEndless03"));
 		GameObject board = Board(Make("redboard_03", null, "redboard"));
+		BoardPropsTests.Effects(board.GetComponent<BoardProps>(), 0);
+		// Level with the Player, its child a unit above it.
+		board.transform.position = new Vector3(0, 10, 0);
+		board.transform.Find("boardKodomo").localPosition = Vector3.up;
 		Host.Frame();
 
-		WrongHit(board);
+		Host.Trigger(board, Rig.Power(player, "red_power"));
+		Host.Frame();
+		Assert.Equal(new Vector3(0, 10, 0), player.rigidbody.velocity);
 		GameObject first = GameObject.Find("redboardEndless03(Clone)");
 		Assert.Equal(new Vector3(5, 55, 0), first.transform.position);
 
@@ -116,14 +122,21 @@ public class EndlessTests : SceneTest
 	}
 
 	[Fact]
-	public void ADestroyedEndlessArrowIsReplacedAheadOfThePlayerAndItsReplacementToo()
+	public void AnEndlessArrowLaunchesTheBallAndGoesAndIsReplacedAheadOfThePlayerAndItsReplacementToo()
 	{
-		EndlessStage();
+		GameObject player = EndlessStage();
 		Arrow((GameObject)Resources.Load("Prefab/end_less/bluearrowEndless05"));
 		GameObject arrow = Arrow(Make("bluearrow_05", null, "bluearrowAll"));
+		ArrowPropsTests.Effects(arrow.GetComponent<ArrowProps>(), 0);
+		// Level with the Player, its target a unit above it.
+		arrow.transform.position = new Vector3(0, 10, 0);
+		arrow.transform.Find("arrowTarget").localPosition = Vector3.up;
 		Host.Frame();
 
-		WrongHit(arrow.transform.Find("core").gameObject);
+		Host.Trigger(arrow.transform.Find("core").gameObject, Rig.Power(player, "red_power"));
+		Host.Frame();
+		Assert.Equal(new Vector3(0, 6, 0), player.rigidbody.velocity);
+		Host.Run(1.5f);
 		GameObject first = GameObject.Find("bluearrowEndless05(Clone)");
 		Assert.Equal(new Vector3(5, 55, 0), first.transform.position);
 

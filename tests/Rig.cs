@@ -27,6 +27,23 @@ static class Rig
 			.Where(source => source.isPlaying).Select(source => source.clip.name).ToArray();
 	}
 
+	/// <summary>The Player ball, with its rigidbody and its red and blue powers as children.</summary>
+	public static GameObject Player()
+	{
+		GameObject ball = new GameObject("Player");
+		ball.tag = "Player";
+		ball.AddComponent<Rigidbody>();
+		Body("red_power", "red_power").transform.parent = ball.transform;
+		Body("blue_power", "blue_power").transform.parent = ball.transform;
+		return ball;
+	}
+
+	/// <summary>One of the Player's powers.</summary>
+	public static GameObject Power(GameObject player, string tag)
+	{
+		return player.transform.Find(tag).gameObject;
+	}
+
 	/// <summary>A power or ball that the host can hand to a trigger.</summary>
 	public static GameObject Body(string name, string tag)
 	{
