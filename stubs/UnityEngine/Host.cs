@@ -56,6 +56,12 @@ namespace UnityEngine
 			Deliver(target, "OnTriggerEnter", Collider(other));
 		}
 
+		/// <summary>The physics engine's part, each physics step: other's collider stays in target's trigger.</summary>
+		public static void TriggerStay(GameObject target, GameObject other)
+		{
+			Deliver(target, "OnTriggerStay", Collider(other));
+		}
+
 		/// <summary>The physics engine's part: other's collider hits target.</summary>
 		public static void Collide(GameObject target, GameObject other)
 		{
