@@ -32,6 +32,20 @@ public static class InputManager {
 		return Input.GetMouseButtonUp(0) || Input.GetButtonUp("Submit");
 	}
 
+	/// <summary>
+	/// A touch, held this frame.
+	/// </summary>
+	public static bool PressTouch(){
+		return Input.GetMouseButton(0);
+	}
+
+	/// <summary>
+	/// Where the touch is on the screen, in pixels.
+	/// </summary>
+	public static Vector3 TouchPosition(){
+		return Input.mousePosition;
+	}
+
 	public static bool PushRightSide(){
 		return (Input.GetMouseButtonDown(0) && IsRightSide()) || Input.GetButtonDown("Right");
 	}

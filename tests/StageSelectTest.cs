@@ -32,6 +32,17 @@ public abstract class StageSelectTest : SceneTest
 		PlayerPrefs.SetInt("FirstDialog", 0);
 	}
 
+	/// <summary>A finger put down at x, moved by dx in four even steps, one a frame, and lifted.</summary>
+	protected static void Drag(float x, float dx)
+	{
+		for (int i = 0; i <= 4; i++) {
+			Input.SetMouseButton(0, true, new Vector3(x + dx * i / 4, 360, 0));
+			Host.Frame();
+		}
+		Input.SetMouseButton(0, false, new Vector3(x + dx, 360, 0));
+		Host.Run(0.3f);
+	}
+
 	protected static Text Label(string name, GameObject parent = null)
 	{
 		return Make(name, parent).AddComponent<Text>();
@@ -122,6 +133,7 @@ public abstract class StageSelectTest : SceneTest
 		gameController.AddComponent<printStageNum>();
 		gameController.AddComponent<SelectSetStart>();
 		gameController.AddComponent<BackButtonController>().sceneType = "stage_select";
+		gameController.AddComponent<FlickController>();
 		gameController.SetActive(true);
 	}
 }

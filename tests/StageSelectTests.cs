@@ -42,11 +42,26 @@ public class StageSelectTests : StageSelectTest
 		}
 		Assert.Equal(4f, player.transform.position.x);
 
-		changeStage.Swipe(-10f);
+		Drag(1200, -1200);
 		Assert.Equal(4f, player.transform.position.x);
-		changeStage.SwipeEnd(-0.5f);
-		Host.Run(0.2f);
-		Assert.Equal(4f, player.transform.position.x);
+	}
+
+	[Fact]
+	public void ADragMovesThePlayerMarkerToMarkerButNotWhileTheTipsAreOpen()
+	{
+		SaveProgress(0, 0, 1);
+		BuildStageSelect();
+		Host.Run(1.6f);
+
+		select.StageSelectButton();
+		Assert.True(specials.IsOpenedTips());
+		Drag(600, 160);
+		Assert.Equal(2f, player.transform.position.x);
+
+		specials.TipsButton();
+		Drag(600, 160);
+		Assert.Equal(0f, player.transform.position.x);
+		Assert.Equal("STAGE_00", stageNumText.text);
 	}
 
 	[Fact]
