@@ -168,6 +168,20 @@ public class ChangeStage : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Stage_Select_Button: a stage starts opening; the player holds still on it until the
+	/// opening ends (AnimeFix) or is skipped.
+	/// </summary>
+	void StageOpenEffect ()
+	{
+		SetMovable(false, 0f);
+	}
+
+	void ShortenOpenEffect ()
+	{
+		SetMovable(true, 0f);
+	}
+
+	/// <summary>
 	/// Moves step markers from the marker the player stands on or is sliding to. Returns false,
 	/// and stays, when moving is locked or the marker lies left of stage 0 or, going right, past
 	/// the last one allowed.

@@ -323,6 +323,7 @@ public class Stage_Select_Button : MonoBehaviour
 		PlayerPrefs.SetInt ("StageOpenStateNum", StageOpenStateNum);
 		PlayerPrefs.SetInt ("Upoint", Upoint);
 		selectActive = true;
+		changeStage.SetMovable(true, 0f);
 		
 		showingOpenStageEffect = false;
 	}
