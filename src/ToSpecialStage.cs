@@ -619,7 +619,7 @@ public class ToSpecialStage : MonoBehaviour
             lockUpdateSpecialStageStatus = true;
             int IncrementUpoint = 500;
             int MaxUpoint = 999999;
-            Upoint += IncrementUpoint;
+            Upoint = PlayerPrefs.GetInt("Upoint") + IncrementUpoint;
             // Adding 500 is capped at 999999. For example, 999800 becomes 999999, not 1000300.
             Upoint = Mathf.Min(Upoint, MaxUpoint);
             PlayerPrefs.SetInt("Upoint", Upoint);
@@ -657,7 +657,7 @@ public class ToSpecialStage : MonoBehaviour
 
             NextSpecialPoint.text = stage.nextPointText;
 
-            if (Upoint >= stage.normaPoint)
+            if (PlayerPrefs.GetInt("Upoint") >= stage.normaPoint)
             {
                 // The first-stage-type flag is sent at most once per scene load, even though this
                 // branch runs every frame.
@@ -1156,9 +1156,7 @@ public class ToSpecialStage : MonoBehaviour
         {
             ss.opened = true;
             TurnOnSpecialIcon(ss.id);
-            PlayerPrefs.SetInt("Upoint", Upoint);
-            // The open count is what Start uses to restore opened stages, so it is persisted
-            // together with Upoint.
+            // The open count is what Start uses to restore opened stages, so it is persisted.
             SpecialStageOpenStateNum++;
             PlayerPrefs.SetInt("SpecialStageOpenStateNum", SpecialStageOpenStateNum);
             return true;
@@ -1185,7 +1183,7 @@ public class ToSpecialStage : MonoBehaviour
 
         SpecialStage ss = specialStageList[specialStageId];
 
-        return Upoint >= ss.normaPoint;
+        return PlayerPrefs.GetInt("Upoint") >= ss.normaPoint;
     }
 
     private bool isMusicStageEmpty(string sceneName)

@@ -40,6 +40,23 @@ public class AdRewardTests : StageSelectTest
 	}
 
 	[Fact]
+	public void AnAdRewardStaysWhenASpecialOpensInTheSameVisit()
+	{
+		SaveProgress(0, 150, 0);
+		BuildStageSelect();
+		Host.Frame();
+		SingletonMonoBehaviour<UnityAdsManager>.Instance.adAvailableForTest = true;
+		specials.OnTouchSpecials(adButton);
+		adRewardDialog.OnTouchOk();
+		Host.Run(0.1f);
+
+		specials.OnTouchSpecials(1);		// the slider tutorial, at 200
+		specials.TipsButton();
+		Assert.Equal(1, PlayerPrefs.GetInt("SpecialStageOpenStateNum"));
+		Assert.Equal(250, PlayerPrefs.GetInt("Upoint"));
+	}
+
+	[Fact]
 	public void TheCooldownLastsHalfAnHourAndOutlivesARestart()
 	{
 		Enter();

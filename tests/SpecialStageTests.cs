@@ -4,6 +4,7 @@ using Xunit;
 public class SpecialStageTests : StageSelectTest
 {
 	// OnTouchSpecials ids of the buttons: list index + 1.
+	const int sliderTutorial = 1;
 	const int musicStage00 = 2;
 	const int musicStageEmpty = 7;
 
@@ -40,6 +41,24 @@ public class SpecialStageTests : StageSelectTest
 		Assert.Equal(1, PlayerPrefs.GetInt("SelectedMusicStageId"));
 		Assert.Equal(1, PlayerPrefs.GetInt("MusicPlayMode"));
 		Assert.Equal(400, PlayerPrefs.GetInt("Upoint"));
+	}
+
+	[Fact]
+	public void UpointSpentOnAStageInTheSameVisitCountsAgainstASpecial()
+	{
+		SaveProgress(0, 250, 1);
+		BuildStageSelect();
+		Host.Run(1.6f);
+		select.StageSelectButton();
+		Host.Run(3.6f);
+
+		specials.OnTouchSpecials(sliderTutorial);
+		specials.TipsButton();
+		Host.Run(1.6f);
+
+		Assert.Equal(0, PlayerPrefs.GetInt("SpecialStageOpenStateNum"));
+		Assert.Equal(150, PlayerPrefs.GetInt("Upoint"));
+		Assert.Equal("×150", upointText.text);
 	}
 
 	[Fact]
