@@ -65,6 +65,19 @@ public class StageSelectTests : StageSelectTest
 	}
 
 	[Fact]
+	public void AChosenStageIsPlayedThroughItsStartScene()
+	{
+		SaveProgress(3, 0, 2);
+		Host.Scenes["start_02"] = () => Make("start").AddComponent<start_stage>();
+		BuildStageSelect();
+		Host.Run(1.6f);
+
+		select.StageSelectButton();
+		Host.Run(1.2f);
+		Assert.Equal("02", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void TheExtraStageIsReachedOnlyOnceItIsEnabled()
 	{
 		SaveProgress(75, 0, 75);
