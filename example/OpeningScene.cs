@@ -8,8 +8,11 @@ using UnityEngine.UI;
 /// </summary>
 public static class OpeningScene
 {
-	/// <summary>Makes the scene's objects and returns the caption text.</summary>
-	public static Text Build()
+	/// <summary>
+	/// Makes the scene's objects with the opening script on "Opening" (openingStarter, or opening or
+	/// openingEng run alone) and returns the caption text.
+	/// </summary>
+	public static Text Build(string opening = "openingStarter")
 	{
 		// The units that OpeningBase spawns: U_rotate_2 / U_rotate_blue_2 start disabled until the
 		// opening turns them on, and a renderer that it hides at the end.
@@ -46,7 +49,7 @@ public static class OpeningScene
 		backButton.AddComponent<BackButtonController>().sceneType = "opening";
 		backButton.SetActive(true);
 
-		new GameObject("Opening").AddComponent<openingStarter>();
+		new GameObject("Opening").AddComponent(opening);
 		return caption;
 	}
 

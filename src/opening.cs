@@ -4,7 +4,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Tutorial driven by one shared Timer and a chain of flags. Each flag gates one phase, and each
 /// phase clears its own flag and sets the next one. All phases are tested in source order within
-/// one Update, so a phase that sets the next flag lets that next phase run in the same frame.
+/// one Update, so a phase that sets the next flag lets that next phase run in the same frame; the
+/// "connected!" waits (flg5, flg11) alone start in the next frame.
 /// </summary>
 public class opening : MonoBehaviour {
 
@@ -367,10 +368,10 @@ public class opening : MonoBehaviour {
 						}
 		}
 				
-		if(flg5 )	{
+		else if(flg5 )	{
 			explanationtext.text = "connected!";
-			// A right-side push advances the phase immediately. There is no time gate, so a push
-			// on the same frame that connected appears skips the wait.
+			// A right-side push advances the phase. The else keeps the push that put the power out
+			// from passing this wait in the same frame.
 			if(InputManager.PushRightSide()){
 				flg5=false;
 				flg6=true;		
@@ -653,7 +654,7 @@ public class opening : MonoBehaviour {
 		}
 		
 		
-		if(flg11 )	{
+		else if(flg11 )	{
 			explanationtext.text = "connected!";	
 			if(InputManager.PushLeftSide()){
 				flg11=false;

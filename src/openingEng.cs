@@ -4,7 +4,8 @@ using UnityEngine.UI;
 /// <summary>
 /// Runs the opening as a chain of stage flags, each checked in turn every frame. A stage clears its
 /// own flag and raises the next one. Blocks later in the same Update see the new flag at once, so a
-/// stage can begin in the frame the previous one ends.
+/// stage can begin in the frame the previous one ends; the "connected!" waits (flg5, flg11) alone
+/// begin in the next frame.
 /// </summary>
 public class openingEng : MonoBehaviour {
 	float Timer ;
@@ -451,7 +452,7 @@ public class openingEng : MonoBehaviour {
 		}
 		
 		// ■■■
-		if (flg5) {
+		else if (flg5) {
 
 			explanationtext.text = "connected!";
 			
@@ -713,7 +714,7 @@ public class openingEng : MonoBehaviour {
 		}
 		
 		// ■■■
-		if (flg11) {
+		else if (flg11) {
 			
 			explanationtext.text = "connected!";
 			

@@ -98,6 +98,22 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
+	public void OpeningAloneWaitsAtConnectedForAPushAfterThePowerComesOut()
+	{
+		Application.systemLanguage = SystemLanguage.Japanese;
+		Text caption = OpeningScene.Build("opening");
+
+		Read(caption, "■画面をタッチしてください");
+		Tap(Right);
+		Read(caption, "■右画面をタッチしてred_ENERGYを溜めてください");
+		Hold(Right, GameObject.FindGameObjectWithTag("Player").GetComponent<opening_power_output_red>());
+		Tap(Right);
+		Read(caption, "connected!");
+		Tap(Right);
+		Assert.Equal("", caption.text);
+	}
+
+	[Fact]
 	public void TheEnglishGamepadOpeningIsTheGamepadVariantAndSubmitGoesOn()
 	{
 		Input.SetJoystickNames("pad");
