@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The first-play opening scene, as Unity would load it: the objects that openingStarter,
-/// OpeningBase and the back key look up, and the scripts that the opening's U_00 and U_01 prefabs
-/// carry (the placeholder prefabs are blank).
+/// OpeningBase and the back key look up, the scripts that the opening's U_00 and U_01 prefabs
+/// carry and the closing cube's collider (the placeholder prefabs are blank).
 /// </summary>
 public static class OpeningScene
 {
@@ -18,6 +18,7 @@ public static class OpeningScene
 		// opening turns them on, and a renderer that it hides at the end.
 		Equip<U_rotate_2>("Prefab/opening/U_00");
 		Equip<U_rotate_blue_2>("Prefab/opening/U_01");
+		((GameObject)Resources.Load("Prefab/opening/opening_Lust_CUBE")).AddComponent<BoxCollider>();
 
 		GameObject canvas = new GameObject("Canvas 1");
 		GameObject explanation = new GameObject("explanation");
@@ -32,6 +33,7 @@ public static class OpeningScene
 		Child("U_01_Point", camera);
 		Frame("aka_waku", camera).AddComponent<akawaku_anime>();
 		Frame("ao_waku", camera).AddComponent<aowaku_anime>();
+		Frame("giji_fade", camera).AddComponent<giji_fade>();
 
 		GameObject player = new GameObject("Player");
 		player.tag = "Player";

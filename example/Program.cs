@@ -6,7 +6,8 @@ using UnityEngine.UI;
 /// <summary>
 /// The start. Unity would load the first scene and call its scripts; this does the host's part for
 /// the first-play opening: it builds the scene, runs frames, plays the player's taps and holds
-/// where the opening asks for them, and prints each new caption and each scene load.
+/// where the opening asks for them, delivers the Player's contact with the closing cube, and prints
+/// each new caption, each scene load and the closing erase.
 /// </summary>
 static class Program
 {
@@ -23,11 +24,11 @@ static class Program
 	{
 		// The engine's log (Debug.Log) goes to a file, as Unity's player log does.
 		string log = Path.Combine(AppContext.BaseDirectory, "player.log");
+		Console.WriteLine("The engine's log is in " + log);
 		using (StreamWriter writer = new StreamWriter(log)) {
 			Console.SetError(writer);
 			Play();
 		}
-		Console.WriteLine("The engine's log is in " + log);
 	}
 
 	static void Play()
@@ -56,7 +57,10 @@ static class Program
 		Tap(Right);
 		Until(() => GameObject.Find("opening_Lust_CUBE(Clone)") != null);
 		Until(() => caption.text == Caption("Opening:Enjoy"));
-		Console.WriteLine("[{0,5:F1}s] the closing cube is here", Time.time);
+		Console.WriteLine("[{0,5:F1}s] the closing cube is here; the Player reaches it", Time.time);
+		Host.Collide(player, GameObject.Find("opening_Lust_CUBE(Clone)"));
+		Until(() => caption.text == "");
+		Console.WriteLine("[{0,5:F1}s] the closing caption is erased", Time.time);
 	}
 
 	/// <summary>One frame, printing a caption once it stays typed for a third of a second.</summary>

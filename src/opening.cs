@@ -1034,9 +1034,8 @@ public class opening : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Private and never called in this class. It is presumably invoked by name through
-	/// SendMessage, for example from the spawned cube. It only starts the reverse-erase phase and
-	/// does not reset Timer.
+	/// Reached by name through SendMessage from the Player's opening_power_output when the Player
+	/// reaches the spawned cube. It only starts the reverse-erase phase and does not reset Timer.
 	/// </summary>
 	private void Giji_fade(){
 		flg18=true;

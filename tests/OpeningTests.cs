@@ -55,7 +55,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void TheJapaneseTouchOpeningRunsFromTheFirstCaptionToTheClosingCube()
+	public void TheJapaneseTouchOpeningRunsFromTheFirstCaptionToTheClosingErase()
 	{
 		Application.systemLanguage = SystemLanguage.Japanese;
 		Text caption = OpeningScene.Build();
@@ -95,6 +95,10 @@ public class OpeningTests : SceneTest
 		Assert.Equal("■引き続きmg_CUBEの世界をお楽しみください", caption.text);
 		Assert.False(GameObject.Find("U_00(Clone)").renderer.enabled);
 		Assert.False(GameObject.Find("U_01(Clone)").renderer.enabled);
+
+		Host.Collide(player, GameObject.Find("opening_Lust_CUBE(Clone)"));
+		Until(() => caption.text == "");
+		Assert.Equal(1f, GameObject.Find("Main Camera/giji_fade").renderer.material.color.a);
 	}
 
 	[Fact]
