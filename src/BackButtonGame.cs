@@ -29,7 +29,7 @@ public class BackButtonGame : MonoBehaviour {
 		}
 		
 		// キーが離されたらリリース
-		if (Input.GetKeyUp (KeyCode.Escape)) {
+		if (InputManager.ReleaseCancel ()) {
 			keyDown = false;
 		}
 	}

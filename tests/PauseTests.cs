@@ -105,7 +105,7 @@ public class PauseTests : SceneTest
 	}
 
 	[Fact]
-	public void GameBackKeyTogglesThePauseDialog()
+	public void GameBackKeyOfAGamepadTogglesThePauseDialog()
 	{
 		Stage();
 		GameObject back = Make("BackButton");
@@ -114,14 +114,10 @@ public class PauseTests : SceneTest
 		back.SetActive(true);
 		Host.Frame();
 
-		Input.SetKey(KeyCode.Escape, true);
-		Host.Frame();
+		Press("Cancel");
 		Assert.True(dialog.IsOpened());
 		Assert.Equal(0f, Time.timeScale);
-		Input.SetKey(KeyCode.Escape, false);
-		Host.Frame();
-		Input.SetKey(KeyCode.Escape, true);
-		Host.Frame();
+		Press("Cancel");
 		Assert.False(dialog.IsOpened());
 		Assert.Equal(1f, Time.timeScale);
 	}
