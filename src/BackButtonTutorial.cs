@@ -4,6 +4,9 @@ public class BackButtonTutorial : MonoBehaviour {
 
 	// ステージセレクトバックダイアログ
 	private StageSelectBackDialog ssbDialog;
+
+	// The tutorial page (TUT_00..05, TUT_SP) behind the dialog; each tutorial scene holds one.
+	private TUT_Base page;
 	
 	// キーダウンロック
 	private bool locked = false;
@@ -12,6 +15,7 @@ public class BackButtonTutorial : MonoBehaviour {
 		// Needs an object named StageSelectBackDialog in the scene. Without it, GetComponent is
 		// called on null and Awake throws.
 		ssbDialog = GameObject.Find("StageSelectBackDialog").GetComponent<StageSelectBackDialog>();
+		page = (TUT_Base)FindObjectOfType(typeof(TUT_Base));
 	}
 	
 	void OnGUI () {
@@ -35,5 +39,8 @@ public class BackButtonTutorial : MonoBehaviour {
 		if (InputManager.ReleaseCancel ()) {
 			locked = false;
 		}
+
+		// While the dialog is open, a tap or Submit on it does not submit the page.
+		page.SetLocked(ssbDialog.IsOpened());
 	}
 }
