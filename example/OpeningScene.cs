@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The first-play opening scene, as Unity would load it: the objects that openingStarter,
-/// OpeningBase and the back key look up, the scripts that the opening's U_00 and U_01 prefabs
+/// OpeningBase and the back keys look up, the scripts that the opening's U_00 and U_01 prefabs
 /// carry and the closing cube's collider (the placeholder prefabs are blank).
 /// </summary>
 public static class OpeningScene
@@ -25,10 +25,14 @@ public static class OpeningScene
 		explanation.transform.parent = canvas.transform;
 		explanation.AddComponent<RectTransform>();
 		Text caption = explanation.AddComponent<Text>();
+		GameObject mark = Child("TV_select_mark", canvas);
+		mark.AddComponent<Animator>();
+		mark.AddComponent<Image>().enabled = false;
 
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
+		camera.AddComponent<OpeningCamera>();
 		Child("U_00_Point", camera);
 		Child("U_01_Point", camera);
 		Frame("aka_waku", camera).AddComponent<akawaku_anime>();
@@ -50,6 +54,7 @@ public static class OpeningScene
 		backButton.SetActive(false);
 		backButton.AddComponent<BackButtonController>().sceneType = "opening";
 		backButton.SetActive(true);
+		backButton.AddComponent<GamePadInputOpening>();
 
 		new GameObject("Opening").AddComponent(opening);
 		return caption;

@@ -112,8 +112,8 @@ public class GamePadInputOpening : MonoBehaviour {
 				if (Input.GetButtonDown ("Submit")) {
 						switch (currentCursor) {
 						case CursorId.Back:
-								// SendMessage reaches only the components on the main camera. If
-								// none of them has ReturntoSelect, Unity logs an error.
+								// OpeningCamera on the main camera receives it and fades to stage
+								// select.
 								Camera.main.SendMessage ("ReturntoSelect");
 								break;
 			}

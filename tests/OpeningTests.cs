@@ -132,4 +132,20 @@ public class OpeningTests : SceneTest
 		Input.SetButton("Submit", false);
 		Until(() => Exists("U_00(Clone)"));
 	}
+
+	[Fact]
+	public void TheGamepadBackCursorReturnsToStageSelect()
+	{
+		Input.SetJoystickNames("pad");
+		OpeningScene.Build();
+		Host.Frame();
+
+		Input.SetButton("Down", true);
+		Host.Frame();
+		Input.SetButton("Submit", true);
+		Host.Run(0.9f);
+		Assert.Equal("", Application.loadedLevelName);
+		Host.Run(0.2f);
+		Assert.Equal("sgage_select", Application.loadedLevelName);
+	}
 }
