@@ -26,7 +26,7 @@ public class SelectSetStart : MonoBehaviour
     void Start()
     {
         SingletonMonoBehaviour<NotificationManager>.Instance.UpdateNotification();
-
+        SingletonMonoBehaviour<GooglePlayGamesManager>.Instance.Authenticate(onCompleteAuthenticate);
     }
     bool flg = false;
 

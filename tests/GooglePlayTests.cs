@@ -4,20 +4,41 @@ using Xunit;
 
 public class GooglePlayTests : SceneTest
 {
-	[Fact]
-	public void TheButtonShowsSignInUntilSignedInThenAchievements()
+	/// <summary>The part of stage select that signs in: SelectSetStart and the Player it places.</summary>
+	static void StageSelect()
 	{
-		GameObject play = Make("GooglePlayServiceButton");
-		GameObject auth = Make("GooglePlayServiceAuthButton");
-		GameObject gameCenter = Make("GameCenterButton");
-		Make("GameCenterAuthButton");
-		GooglePlayButton button = Make("GooglePlayButton").AddComponent<GooglePlayButton>();
+		Make("Player", null, "Player");
+		Make("GameController").AddComponent<SelectSetStart>();
+	}
+
+	static void Load(string scene)
+	{
+		Application.LoadLevel(scene);
 		Host.Frame();
+		Host.Frame();
+	}
+
+	[Fact]
+	public void TheButtonShowsSignInUntilStageSelectSignsInThenAchievements()
+	{
+		GameObject play = null;
+		GameObject auth = null;
+		GameObject gameCenter = null;
+		Host.Scenes["Title"] = () => {
+			play = Make("GooglePlayServiceButton");
+			auth = Make("GooglePlayServiceAuthButton");
+			gameCenter = Make("GameCenterButton");
+			Make("GameCenterAuthButton");
+			Make("GooglePlayButton").AddComponent<GooglePlayButton>();
+		};
+		Host.Scenes["sgage_select"] = StageSelect;
+		Load("Title");
 		Assert.True(auth.activeSelf);
 		Assert.False(play.activeSelf);
 		Assert.False(gameCenter.activeSelf);
 
-		GooglePlayGamesManager.Instance.Authenticate(success => button.SwitchButton());
+		Load("sgage_select");
+		Load("Title");
 		Assert.True(play.activeSelf);
 		Assert.False(auth.activeSelf);
 	}
@@ -26,8 +47,8 @@ public class GooglePlayTests : SceneTest
 	public void FiveClearedStagesUnlockTheFirstAchievement()
 	{
 		GooglePlayGamesManager games = GooglePlayGamesManager.Instance;
+		StageSelect();
 		Host.Frame();
-		games.Authenticate(success => { });
 		Local service = (Local)Social.Active;
 
 		for (int i = 0; i < 4; i++) {
