@@ -1,28 +1,22 @@
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class OffTheTrackTests : SceneTest
 {
-	/// <summary>Stands for result_Upoint (a later issue), which counts the miss.</summary>
-	class MissCounter : MonoBehaviour
-	{
-		public int misses;
-
-		void OffTheTrack()
-		{
-			misses++;
-		}
-	}
-
 	[Fact]
 	public void OffTheTrackCountsAMissStopsTheBgmAndRestartsTheStage()
 	{
-		MissCounter counter = null;
 		GameObject player = null;
 		GameObject track = null;
 		Host.Scenes["03"] = () => {
-			counter = Make("GameController", null, "GameController").AddComponent<MissCounter>();
+			GameObject gameController = Make("GameController", null, "GameController");
+			gameController.AddComponent<StageSettings>();
+			gameController.AddComponent<result_Upoint>();
+			foreach (string text in new string[] { "Upoint_txt", "First_Clear_Upoint_txt", "Clear_Upoint_txt", "No_Miss_Clear_Upoint_txt" }) {
+				Make(text).AddComponent<Text>();
+			}
 			player = Rig.Body("Player", "Player");
 			player.AddComponent<Rigidbody>();
 			player.AddComponent<TrailRenderer>();
@@ -37,9 +31,9 @@ public class OffTheTrackTests : SceneTest
 		Host.Frame();
 
 		Host.Trigger(track, Rig.Body("red_power", "red_power"));
-		Assert.Equal(0, counter.misses);
+		Assert.Equal(0, PlayerPrefs.GetInt("Miss"));
 		Host.Trigger(track, player);
-		Assert.Equal(1, counter.misses);
+		Assert.Equal(1, PlayerPrefs.GetInt("Miss"));
 
 		Host.Run(1.4f);
 		Assert.False(player.rigidbody.useGravity);
