@@ -4,7 +4,8 @@ using Xunit;
 
 public class StageClearTests : SceneTest
 {
-	GameObject gameController;
+	GameObject camera2;
+	GameObject player;
 	Text upointText;
 	Text firstClearText;
 	Text clearText;
@@ -15,7 +16,14 @@ public class StageClearTests : SceneTest
 		return Make(name, parent).AddComponent<Text>();
 	}
 
-	/// <summary>Stage 0's scene "00" with its result board.</summary>
+	static void Power(string name, GameObject player)
+	{
+		GameObject power = Make(name, player);
+		power.AddComponent<Renderer>();
+		power.AddComponent<SphereCollider>();
+	}
+
+	/// <summary>Stage 0's scene "00" with its result board, its goal at height 10 and the Player under it.</summary>
 	void BuildStage()
 	{
 		upointText = Label("Upoint_txt");
@@ -26,11 +34,22 @@ public class StageClearTests : SceneTest
 		Make("P", noMissText.gameObject).AddComponent<Image>().enabled = false;
 		clearText = Label("Clear_Upoint_txt", board);
 
-		gameController = Make("GameController", null, "GameController");
+		GameObject gameController = Make("GameController", null, "GameController");
 		gameController.SetActive(false);
 		gameController.AddComponent<StageSettings>();
 		gameController.AddComponent<result_Upoint>();
 		gameController.SetActive(true);
+
+		GameObject plane = Make("clear_plane");
+		plane.transform.position = new Vector3(0, 10, 0);
+		Make("clear_effect", plane);
+		camera2 = Make("Camera2");
+		player = Make("Player", null, "Player");
+		player.AddComponent<Rigidbody>();
+		Power("red_power", player);
+		Power("blue_power", player);
+		player.AddComponent<power_output_2>();
+		player.AddComponent<tmp_goal_slaider_tmp>();
 	}
 
 	void Enter()
@@ -40,8 +59,15 @@ public class StageClearTests : SceneTest
 		Host.Frame();
 	}
 
+	/// <summary>The Player rises past the goal.</summary>
+	void PassTheGoal()
+	{
+		player.transform.position = new Vector3(0, 11, 0);
+		Host.Frame();
+	}
+
 	[Fact]
-	public void AFirstClearThenASecondClearAddTheirPointsAndBackGoesToStageSelect()
+	public void AFirstClearThenASecondClearAddTheirPointsAndBothWaysBackGoToStageSelect()
 	{
 		PlayerPrefs.SetInt("Upoint", 40);
 		PlayerPrefs.SetInt("SelectedStageId", 0);
@@ -49,8 +75,11 @@ public class StageClearTests : SceneTest
 		_ = SingletonMonoBehaviour<GooglePlayGamesManager>.Instance;
 		Host.Scenes["00"] = BuildStage;
 		Enter();
+		Assert.Null(camera2.transform.Find("Complete(Clone)"));
 
-		gameController.SendMessage("Result");
+		PassTheGoal();
+		Assert.NotNull(camera2.transform.Find("Complete(Clone)"));
+		Assert.False(player.GetComponent<power_output_2>().enabled);
 		Assert.Equal(150, PlayerPrefs.GetInt("Upoint"));
 		Assert.Equal("×150", upointText.text);
 		Assert.Equal("First clear +100", firstClearText.text);
@@ -60,14 +89,23 @@ public class StageClearTests : SceneTest
 		Assert.Equal(1, PlayerPrefs.GetInt("FirstClearDialog"));
 		Assert.Equal(1, PlayerPrefs.GetInt("clearedStageCount"));
 
+		// A tap leaves once three seconds have passed since the goal.
+		Host.Run(3f);
+		Input.SetMouseButton(0, true, new Vector3(640, 360, 0));
+		Host.Frame();
+		Input.SetMouseButton(0, false, new Vector3(640, 360, 0));
+		Host.Frame();
+		Host.Run(1.6f);
+		Assert.Equal("sgage_select", Application.loadedLevelName);
+
 		Enter();
-		gameController.SendMessage("Result");
+		PassTheGoal();
 		Assert.Equal(170, PlayerPrefs.GetInt("Upoint"));
 		Assert.Equal("Nice clear +10", clearText.text);
 		Assert.Equal(" ", firstClearText.text);
 		Assert.Equal(1, PlayerPrefs.GetInt("clearedStageCount"));
 
-		gameController.GetComponent<result_Upoint>().GoStageSelect();
+		GameObject.Find("GameController").GetComponent<result_Upoint>().GoStageSelect();
 		Host.Run(1.6f);
 		Assert.Equal("sgage_select", Application.loadedLevelName);
 	}
