@@ -1,47 +1,20 @@
 using UnityEngine;
 using Xunit;
 
-public class StageMarkerTests : SceneTest
+public class StageMarkerTests : StageSelectTest
 {
-	/// <summary>Counts the AnimeFix message that the markers send when an opening ends.</summary>
-	class AnimeFixCounter : MonoBehaviour
-	{
-		public int count;
-
-		void AnimeFix()
-		{
-			count++;
-		}
-	}
-
-	GameObject markers;
-	GameObject openEffect;
-	GameObject shikakuEffect;
-	AnimeFixCounter controller;
-
 	GameObject Marker(int id)
 	{
-		return StageMarker(markers, id);
-	}
-
-	void Build()
-	{
-		controller = Make("GameController", null, "GameController").AddComponent<AnimeFixCounter>();
-		openEffect = Make("Eff_open");
-		shikakuEffect = Make("Eff_shikaku");
-		markers = Make("markers");
-		OpenStageEffectEmitter emitter = markers.AddComponent<OpenStageEffectEmitter>();
-		emitter.openEffectBase = openEffect;
-		emitter.shikakuEffectBase = shikakuEffect;
+		return markers.transform.Find(string.Format("mg_{0:00}", id)).gameObject;
 	}
 
 	[Fact]
 	public void MarkersShowTheSavedProgress()
 	{
-		PlayerPrefs.SetInt("StageOpenStateNum", 2);
+		SaveProgress(2, 0, 0);
 		PlayerPrefs.SetInt("Stage_00", 1);
 		PlayerPrefs.SetInt("Stage_01", 2);
-		Build();
+		BuildStageSelect();
 		GameObject first = Marker(0);
 		GameObject one = Marker(1);
 		GameObject two = Marker(2);
@@ -63,82 +36,66 @@ public class StageMarkerTests : SceneTest
 	}
 
 	[Fact]
-	public void OpenPlaysTheOpenAnimationAndFixesIt()
+	public void OpeningAStagePlaysItsAnimationAndThePreviousMarkersArmSwingsAndSparks()
 	{
-		Build();
+		SaveProgress(0, 100, 1);
+		BuildStageSelect();
 		GameObject first = Marker(0);
 		GameObject one = Marker(1);
-		Host.Frame();
-		Assert.True(Shown(one, "close"));
-
-		one.GetComponent<OpenStageEffectEx>().Open();
-		Host.Frame();
-		Transform effect = one.transform.Find("Eff_open(Clone)");
-		Assert.NotNull(effect);
-		Assert.Equal(new Vector3(0, 0, 20), effect.localPosition);
-		Assert.True(Shown(first, "Cube/middle_arm"));
-
-		Host.Run(3.5f);
-		Assert.False(Shown(one, "close"));
-		Assert.True(Shown(one, "middle"));
-		Assert.True(Shown(one, "Cube/middle_arm"));
-		Assert.NotNull(GameObject.Find("Eff_shikaku(Clone)"));
-		Assert.True(Shown(first, "open"));
-		Assert.False(Shown(first, "Cube/middle_arm"));
-		Assert.Equal(1, controller.count);
-	}
-
-	[Fact]
-	public void ThePreviousMarkersArmSwingsAndItsSparkAppears()
-	{
-		Build();
-		GameObject first = Marker(0);
 		Transform arm = first.transform.Find("Cube");
 		arm.gameObject.AddComponent<arm_anime_00>();
-		GameObject one = Marker(1);
-		Host.Frame();
+		Host.Run(1.6f);
 
-		one.GetComponent<OpenStageEffectEx>().Open();
+		select.StageSelectButton();
+		Host.Frame();
+		Assert.Equal(new Vector3(0, 0, 20), one.transform.Find("Eff_open(Clone)").localPosition);
+		Assert.True(Shown(first, "Cube/middle_arm"));
 		Host.Run(1f);
 		Assert.Equal(270f, arm.eulerAngles.z, 0);
 		Host.Run(1f);
 		Assert.Equal(100f, arm.eulerAngles.z, 0);
 		Assert.Null(arm.Find("biribiri(Clone)"));
+		Assert.True(Shown(one, "close"));
 
 		Host.Run(2.2f);
 		Assert.Equal(0f, arm.eulerAngles.z, 0);
 		Assert.Equal(new Vector3(-44.4f, -12.21f, 309.4f), arm.Find("biribiri(Clone)").localPosition);
+		Assert.True(Shown(one, "middle"));
+		Assert.True(Shown(one, "Cube/middle_arm"));
+		Assert.NotNull(GameObject.Find("Eff_shikaku(Clone)"));
+		Assert.True(Shown(first, "open"));
+		Assert.False(Shown(first, "Cube/middle_arm"));
 	}
 
 	[Fact]
-	public void ShorteningEndsTheOpeningAtOnce()
+	public void PressingAgainEndsTheOpeningAtOnce()
 	{
-		Build();
+		SaveProgress(0, 100, 1);
+		BuildStageSelect();
 		GameObject first = Marker(0);
 		GameObject one = Marker(1);
+		Host.Run(1.6f);
+
+		select.StageSelectButton();
 		Host.Frame();
-		one.GetComponent<OpenStageEffectEx>().Open();
-		Host.Frame();
-		one.GetComponent<OpenStageEffectEx>().ShortenAnimation();
-		Host.Frame();
+		select.StageSelectButton();
 		Host.Frame();
 
 		Assert.True(Shown(one, "middle"));
 		Assert.True(Shown(first, "open"));
 		Assert.Null(one.transform.Find("Eff_open(Clone)"));
-		Assert.Equal(1, controller.count);
 	}
 
 	[Fact]
-	public void AnimateMarkGivesStarAndPTheAttentionAnimation()
+	public void AFirstClearOfStageZeroGivesItsStarAndPTheAttentionAnimation()
 	{
-		Build();
-		GameObject one = Marker(1);
-		Host.Frame();
-		one.GetComponent<OpenStageEffectEx>().AnimateMark();
+		SaveProgress(1, 0, 0);
+		PlayerPrefs.SetInt("FirstClearMove", 1);
+		PlayerPrefs.SetInt("SelectedStageId", 0);
+		BuildStageSelect();
+		Host.Run(1.6f);
 
-		Animator mark = one.transform.Find("star").GetComponent<Animator>();
-		Assert.NotNull(mark.runtimeAnimatorController);
-		Assert.NotNull(one.transform.Find("P").GetComponent<Animator>());
+		Assert.Equal("Attention(Clone)", Marker(0).transform.Find("star").GetComponent<Animator>().runtimeAnimatorController.name);
+		Assert.Equal("Attention(Clone)", Marker(0).transform.Find("P").GetComponent<Animator>().runtimeAnimatorController.name);
 	}
 }
