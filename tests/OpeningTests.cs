@@ -49,9 +49,42 @@ public class OpeningTests : SceneTest
 		return GameObject.Find(name) != null;
 	}
 
+	static float Alpha(string name)
+	{
+		return GameObject.Find("Main Camera/" + name).renderer.material.color.a;
+	}
+
 	static bool Blinking(string frame)
 	{
-		return GameObject.Find("Main Camera/" + frame).renderer.material.color.a > 0f;
+		return Alpha(frame) > 0f;
+	}
+
+	/// <summary>Frames of a fifth of a second, then the frame's alpha.</summary>
+	static void Fifths(int count, string frame, float alpha)
+	{
+		for (int i = 0; i < count; i++) {
+			Host.Frame(0.2f);
+		}
+		Assert.Equal(alpha, Alpha(frame));
+	}
+
+	/// <summary>
+	/// From the frame's first lit frame, in fifths of a second, so that each 0.4 s half of the
+	/// ping-pong ends on a frame: up, down, up; the frame's own timer, begun a frame before the tween,
+	/// reaches 1.6 s on the sixth fifth, where the 0.1 s fade to 0 takes the blink's place, and the
+	/// frame stays dark where the blink would be up again.
+	/// </summary>
+	static void Blinks(string frame)
+	{
+		for (int i = 0; i < 100 && !Blinking(frame); i++) {
+			Host.Frame(0.2f);
+		}
+		Fifths(1, frame, 1f);
+		Fifths(2, frame, 0f);
+		Fifths(2, frame, 1f);
+		Fifths(1, frame, 1f);
+		Fifths(1, frame, 0f);
+		Fifths(2, frame, 0f);
 	}
 
 	[Fact]
@@ -65,6 +98,7 @@ public class OpeningTests : SceneTest
 
 		Read(caption, "■画面をタッチしてください");
 		Tap(Right);
+		Blinks("aka_waku");
 		Read(caption, "■右画面をタッチしてred_ENERGYを溜めてください");
 		Hold(Right, red);
 		Assert.False(Exists("opening_red_power(Clone)"));
@@ -75,6 +109,7 @@ public class OpeningTests : SceneTest
 		Read(caption, "■右画面をタッチすることでred_POWERを使用できます");
 		Assert.True(Blinking("aka_waku"));
 		Tap(Right);
+		Blinks("ao_waku");
 
 		Read(caption, "■同様に左画面をタッチしてblue_ENERGYを溜めてください");
 		Hold(Left, both);
@@ -96,9 +131,13 @@ public class OpeningTests : SceneTest
 		Assert.False(GameObject.Find("U_00(Clone)").renderer.enabled);
 		Assert.False(GameObject.Find("U_01(Clone)").renderer.enabled);
 
+		// The cover fades in over three seconds while the closing caption is erased.
 		Host.Collide(player, GameObject.Find("opening_Lust_CUBE(Clone)"));
-		Until(() => caption.text == "");
-		Assert.Equal(1f, GameObject.Find("Main Camera/giji_fade").renderer.material.color.a);
+		Host.Run(2.9f);
+		Assert.InRange(Alpha("giji_fade"), 0.9f, 0.999f);
+		Host.Run(0.2f);
+		Assert.Equal(1f, Alpha("giji_fade"));
+		Assert.Equal("", caption.text);
 	}
 
 	[Fact]
