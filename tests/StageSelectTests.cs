@@ -108,7 +108,8 @@ public class StageSelectTests : StageSelectTest
 		BuildStageSelect();
 		Host.Run(1.6f);
 
-		Assert.NotNull(markers.transform.Find("mg_01/star").GetComponent<Animator>());
+		Assert.NotNull(markers.transform.Find("mg_01/star").GetComponent<Animator>().runtimeAnimatorController);
+		Assert.NotNull(markers.transform.Find("mg_01/P").GetComponent<Animator>());
 		Assert.Equal(0, PlayerPrefs.GetInt("FirstClearMove"));
 		changeStage.RightButtonPush();
 		Host.Run(0.2f);
