@@ -109,7 +109,6 @@ public class ToSpecialStage : MonoBehaviour
 
     private void Start()
     {
-        Upoint = PlayerPrefs.GetInt("Upoint");
         SpecialStageOpenStateNum = PlayerPrefs.GetInt("SpecialStageOpenStateNum", 0);
         NextSpecial = GameObject.Find("NextSpecial");
         text = NextSpecial.GetComponent<Text>();
