@@ -109,6 +109,9 @@ public class AdManager : SingletonMonoBehaviour<AdManager> {
 
 	public void SetEnabled(bool flag){
 		enabled = flag;
+		if (enabled && interstitial == null){
+			RequestInterstitial();
+		}
 	}
 	
 
@@ -134,7 +137,8 @@ public class AdManager : SingletonMonoBehaviour<AdManager> {
 	
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
-		// Loading of the next ad starts as soon as this one closes.
+		// The closed ad is released, and loading of the next one starts at once.
+		this.interstitial.Destroy();
 		RequestInterstitial();
 		Debug.Log("HandleInterstitialClosed event received");
 	}

@@ -32,4 +32,27 @@ public class AdTests : SceneTest
 			InterstitialAd.TestFill = false;
 		}
 	}
+
+	[Fact]
+	public void AnAdManagerStartedWithAGamepadShowsTheInterstitialOnceEnabled()
+	{
+		InterstitialAd.TestFill = true;
+		Input.SetJoystickNames("Gamepad");
+		StringWriter log = new StringWriter();
+		TextWriter console = Console.Error;
+		Console.SetError(log);
+		try {
+			AdManager ads = AdManager.Instance;
+			ads.SetEnabled(true);
+			for (int i = 0; i < 5; i++) {
+				ads.CountUp();
+			}
+			ads.ShowInterstitial();
+			Assert.Contains("successfully show ad", log.ToString());
+		} finally {
+			Console.SetError(console);
+			Input.SetJoystickNames();
+			InterstitialAd.TestFill = false;
+		}
+	}
 }

@@ -76,5 +76,10 @@ namespace GoogleMobileAds.Api {
 			if (AdClosing != null) AdClosing(this, EventArgs.Empty);
 			if (AdClosed != null) AdClosed(this, EventArgs.Empty);
 		}
+
+		// Releases the ad; it can no longer be shown.
+		public void Destroy() {
+			loaded = false;
+		}
 	}
 }
