@@ -24,15 +24,15 @@ public class ExitDialog : MonoBehaviour {
 	}
 
 	void Start () {
-		this.gameObject.SetActive (false);
-
 		this.enableGamePad = InputManager.IsEnableGamePad ();
 		// Never reset on Close, so reopening highlights the last choice.
 		this.currentCursor = CursorId.Ok;
-		// GameObject.Find only returns active objects, so both marks must be active when this
-		// runs.
+		// GameObject.Find only returns active objects, so both marks are looked up before the
+		// dialog is hidden.
 		this.okMark = GameObject.Find("Exit_OK_TV_select_mark");
 		this.cancelMark = GameObject.Find("Exit_Cancel_TV_select_mark");
+
+		this.gameObject.SetActive (false);
 	}
 	
 	void Update () {

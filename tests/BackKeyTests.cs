@@ -51,6 +51,29 @@ public class BackKeyTests : SceneTest
 	}
 
 	[Fact]
+	public void WithAGamepadTheExitDialogMovesItsMarkFromOkToCancel()
+	{
+		Input.SetJoystickNames("Gamepad");
+		GameObject go = Dialog("ExitDialog");
+		Image ok = Make("Exit_OK_TV_select_mark", go).AddComponent<Image>();
+		ok.gameObject.AddComponent<Animator>();
+		Image cancel = Make("Exit_Cancel_TV_select_mark", go).AddComponent<Image>();
+		cancel.gameObject.AddComponent<Animator>();
+		ok.enabled = cancel.enabled = false;
+		go.AddComponent<ExitDialog>();
+		BackButton("title");
+		Host.Frame();
+
+		Back();
+		Assert.True(ok.enabled);
+		Input.SetButton("Right", true);
+		Host.Frame();
+		Input.SetButton("Right", false);
+		Assert.False(ok.enabled);
+		Assert.True(cancel.enabled);
+	}
+
+	[Fact]
 	public void OpeningBackKeyStopsTimeInTheTitleBackDialogWhoseOkFadesToTitle()
 	{
 		GameObject go = Dialog("TitleBackDialog");
