@@ -19,6 +19,7 @@ public class SocialShare : MonoBehaviour
     private PauseDialog pauseDialog;
 
     private bool shareCompleted; //シェア完了
+    private bool screenshotRequested; //スクリーンショット待ち
     private List<string> twitterTextList;
 
     private string stageName;
@@ -120,9 +121,19 @@ public class SocialShare : MonoBehaviour
     {
         if (isMusicStage)
         {
-            // CaptureScreenshot is asynchronous, so the file at imagePath may not be written yet
-            // when Share runs just below.
-            Application.CaptureScreenshot(imageName);
+            // CaptureScreenshot writes the file later, so the old file is removed first and Update
+            // calls Share again until the new one is there.
+            if (!screenshotRequested)
+            {
+                System.IO.File.Delete(imagePath);
+                Application.CaptureScreenshot(imageName);
+                screenshotRequested = true;
+            }
+            if (!System.IO.File.Exists(imagePath))
+            {
+                return;
+            }
+            screenshotRequested = false;
         }
 
         pauseDialog.SetBackFromSocialShare();
@@ -141,6 +152,14 @@ public class SocialShare : MonoBehaviour
         {
             AddUpoint(gainUpoint);
             shareCompleted = true;
+        }
+    }
+
+    void Update()
+    {
+        if (screenshotRequested)
+        {
+            Share();
         }
     }
 

@@ -4,11 +4,14 @@ using Xunit;
 public class ShareTests : SceneTest
 {
 	/// <summary>Enters the cleared stage 07, with the objects that the share buttons look up.</summary>
-	static SocialShare Visit()
+	static SocialShare Visit(bool music = false)
 	{
 		SocialShare share = null;
 		Host.Scenes["07"] = () => {
-			Make("GameController", null, "GameController");
+			GameObject gameController = Make("GameController", null, "GameController");
+			if (music) {
+				gameController.AddComponent<MusicStageSettings>();
+			}
 			Make("Player", null, "Player");
 			GameObject dialog = Make("PauseDialog", null, "PauseDialog");
 			Make("DialogFrameImage", dialog).AddComponent<Animator>();
@@ -33,6 +36,20 @@ public class ShareTests : SceneTest
 		Assert.Equal(shares + 2, SocialConnector.ShareCount);
 		Assert.StartsWith("Stage07 Cleared!", SocialConnector.LastText);
 		Assert.Equal(150, PlayerPrefs.GetInt("Upoint"));
+	}
+
+	[Fact]
+	public void AMusicStageShareWaitsForItsNewScreenshot()
+	{
+		SocialShare share = Visit(true);
+		int shares = SocialConnector.ShareCount;
+
+		share.Share();
+		Assert.Equal(shares, SocialConnector.ShareCount);
+		Host.Frame();
+		Host.Frame();
+		Assert.Equal(shares + 1, SocialConnector.ShareCount);
+		Assert.True(System.IO.File.Exists(SocialConnector.LastTextureUrl));
 	}
 
 	[Fact]

@@ -33,7 +33,7 @@ namespace UnityEngine
 		public static string capturedScreenshot { get; internal set; }
 
 		public static string persistentDataPath {
-			get { return Path.Combine(Path.GetTempPath(), "game-data"); }
+			get { return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "game-data")).FullName; }
 		}
 
 		/// <summary>Like Unity, the scene changes at the end of the frame.</summary>
@@ -52,10 +52,14 @@ namespace UnityEngine
 			openedURL = url;
 		}
 
+		/// <summary>Like Unity, the file is written at the end of the frame: a blank image here.</summary>
 		public static void CaptureScreenshot(string filename)
 		{
 			capturedScreenshot = filename;
+			pendingScreenshot = filename;
 		}
+
+		internal static string pendingScreenshot;
 	}
 
 	public static class Time

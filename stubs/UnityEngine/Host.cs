@@ -30,6 +30,7 @@ namespace UnityEngine
 			Application.isQuitting = false;
 			Application.openedURL = null;
 			Application.capturedScreenshot = null;
+			Application.pendingScreenshot = null;
 			Application.systemLanguage = SystemLanguage.English;
 			Screen.width = 1280;
 			Screen.height = 720;

@@ -178,6 +178,10 @@ namespace UnityEngine
 
 		static void EndFrame()
 		{
+			if (Application.pendingScreenshot != null) {
+				System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, Application.pendingScreenshot), new byte[0]);
+				Application.pendingScreenshot = null;
+			}
 			while (pending.Count > 0) {
 				Object obj = pending[0];
 				pending.RemoveAt(0);
