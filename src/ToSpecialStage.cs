@@ -1153,7 +1153,7 @@ public class ToSpecialStage : MonoBehaviour
 
         if (!ss.opened && isEnableToOpenStage(ss.id))
         {
-            ss.opened = true;
+            specialStageList[SpecialStageOpenStateNum].opened = true;
             TurnOnSpecialIcon(ss.id);
             // The open count is what Start uses to restore opened stages, so it is persisted.
             SpecialStageOpenStateNum++;
