@@ -41,9 +41,8 @@ public class TUT_Base : MonoBehaviour
 		if (TUT_timer <= 0)
 		{
 			int alpha = 0;
-			// While locked, submit is ignored. Nothing in this method resets flg, so later presses
-			// restart the tweens.
-			if (!locked && InputManager.PushSubmit())
+			// While locked, or once submit has been accepted, submit is ignored.
+			if (!locked && !flg && InputManager.PushSubmit())
 			{
 				SoundManager.Instance.PlaySE(21);
 				iTween.FadeTo(gameObject, iTween.Hash("alpha", alpha, "time", 1f));
