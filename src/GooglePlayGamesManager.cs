@@ -336,6 +336,8 @@ public class GooglePlayGamesManager : SingletonMonoBehaviour<GooglePlayGamesMana
 		// achievement does nothing.
 		if (achievement.type != ACHIEVEMENT_TYPE_MUSIC) return;
 		UnlockAchievement(achievementId);
+		achievements[achievementId].unlocked = true;
+		PlayerPrefs.SetInt(achievements[achievementId].key + "_Unlock", 1);
 	}
 	
 	//---------------------------スペシャルステージを全てクリアしたか--------------------------
