@@ -86,14 +86,12 @@ public class bluepower_hit_red_cylinder_recive : MonoBehaviour {
         rigidbody.angularVelocity = Vector3.zero;
         rigidbody.useGravity = false;
 		gameObject.transform.parent = cylinderCore.transform;
-		// The loaded prefab field is overwritten with the new instance, so the second Instantiate
-		// clones that instance, not the prefab.
-		Eff_Heal_3 = (GameObject)Instantiate(Eff_Heal_3, this.gameObject.transform.position, Quaternion.identity);
+		GameObject heal = (GameObject)Instantiate(Eff_Heal_3, this.gameObject.transform.position, Quaternion.identity);
 
-		Eff_Heal_3.transform.parent = this.gameObject.transform;
-		Eff_Heal_3 = (GameObject)Instantiate(Eff_Heal_3, cylinderCore.transform.position, Quaternion.identity);
+		heal.transform.parent = this.gameObject.transform;
+		heal = (GameObject)Instantiate(Eff_Heal_3, cylinderCore.transform.position, Quaternion.identity);
 
-		Eff_Heal_3.transform.parent = cylinderCore.transform;
+		heal.transform.parent = cylinderCore.transform;
 
 		Flag = true;
 		flagId = id;

@@ -127,6 +127,30 @@ public class CylinderTests : SceneTest
 	}
 
 	[Fact]
+	public void ASecondCaptureAfterTheHealingEffectsRanOutHealsTheBallAndCoreAgain()
+	{
+		GameObject core = Cylinder("00", Vector3.zero);
+		GameObject cylinder = GameObject.Find("redcylinder_00");
+		GameObject ball = Ball();
+		Host.Frame();
+
+		DrawIn(ball, cylinder, core);
+		Release();
+		// The effects of the first capture run out, as their particles end.
+		foreach (GameObject effect in GameObject.FindGameObjectsWithTag("Untagged")) {
+			if (effect.name.StartsWith("Eff_Heal_3(Clone)")) {
+				Object.Destroy(effect);
+			}
+		}
+		Host.Frame();
+
+		DrawIn(ball, cylinder, core);
+		Assert.Equal(2, Rig.Clones("Eff_Heal_3"));
+		Assert.NotNull(ball.transform.Find("Eff_Heal_3(Clone)"));
+		Assert.NotNull(core.transform.Find("Eff_Heal_3(Clone)"));
+	}
+
+	[Fact]
 	public void TheUpDownCoreMovesWhileHeldPausesOnReleaseAndGoesOnAtTheNextCapture()
 	{
 		GameObject core = Cylinder("00", new Vector3(5, 0, 0));
