@@ -190,9 +190,9 @@ public class bluepower_hit_red_cylinder_recive : MonoBehaviour {
 		Vector3 hen = new Vector3(0, 12, 0);
         transform.Rotate(hen);
 
-        // Progress from 0 to 1 on x alone. If the hit was level with the core on x, the divisor is
-        // zero and the result is NaN or infinity.
-        float distance = Mathf.Abs(transform.position.x - playerCollidePos.x) / Mathf.Abs(playerDestPos.x - playerCollidePos.x);
+        // Progress from 0 to 1: how far the ball has come from the hit, over the way from the hit
+        // to where it stops.
+        float distance = Vector3.Distance(transform.position, playerCollidePos) / Vector3.Distance(playerDestPos, playerCollidePos);
         if (adsorbed)
         {
             rigidbody.velocity = Vector3.zero;

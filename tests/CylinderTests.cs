@@ -85,6 +85,28 @@ public class CylinderTests : SceneTest
 	}
 
 	[Fact]
+	public void ABallBelowTheCoreIsDrawnUpWhileTheCylinderIsPushedTheOtherWay()
+	{
+		GameObject core = Cylinder("00", Vector3.zero);
+		GameObject cylinder = GameObject.Find("redcylinder_00");
+		GameObject ball = Ball();
+		Host.Frame();
+
+		Input.SetMouseButton(0, true, new Vector3(100, 100, 0));
+		ball.transform.position = new Vector3(0, -5, 0);
+		Host.Trigger(Rig.Power(ball, "blue_power"), cylinder);
+		ball.transform.position = new Vector3(0, -3.75f, 0);
+		Host.TriggerStay(Rig.Power(ball, "blue_power"), cylinder);
+		Assert.Equal(new Vector3(0, 1.75f, 0), cylinder.transform.position);
+
+		ball.transform.position = new Vector3(0, -2.5f, 0);
+		Host.TriggerStay(Rig.Power(ball, "blue_power"), cylinder);
+		Host.TriggerStay(Rig.Power(ball, "blue_power"), cylinder);
+		Assert.Equal(new Vector3(0, 3.5f, 0), cylinder.transform.position);
+		Assert.NotNull(ball.GetComponent<SphereCollider>());
+	}
+
+	[Fact]
 	public void TheDrawnInBallTurnsWithTheCoreAndWidensUntilItTouchesACylinder()
 	{
 		GameObject core = Cylinder("00", Vector3.zero);
