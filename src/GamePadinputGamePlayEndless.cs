@@ -124,8 +124,8 @@ public class GamePadinputGamePlayEndless : MonoBehaviour {
                 case CursorId.ScorePost:
                     SelectCursor(currentCursor);
                     SendMessage("PostScore");
-                    // After posting, the cursor returns to None without being deactivated, so the
-                    // ScorePost mark stays in its selected state.
+                    // After posting, the ScorePost mark is hidden and the cursor returns to None.
+                    InActivateCursor(currentCursor);
                     currentCursor = GamePadinputGamePlayEndless.CursorId.None;
                     break;
                 default:
