@@ -3,8 +3,7 @@ using UnityEngine;
 public class slider_sphere : MonoBehaviour {
 	
 	/// <summary>
-	/// Each spawn replaces this field with the new clone, so the next spawn copies the latest clone
-	/// rather than the original prefab.
+	/// The prefab that each spawn copies.
 	/// </summary>
 	public GameObject SliderSphere;
 
@@ -34,22 +33,22 @@ public class slider_sphere : MonoBehaviour {
 	//time0を切ったら
 		if(!flag &&instance_time<=time0){
 		//生成
-			SliderSphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
+			GameObject sphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
 		//親にラインの親を指定（生成物のTweenを管理するため）
-			SliderSphere.transform.parent=transform.parent;
+			sphere.transform.parent=transform.parent;
 		//フラグオン
 			flag=true;
 		}
 		// Each flag makes its spawn happen once; with no reset, this object spawns at most three
 		// spheres.
 		if(!flag2 &&instance_time<=time1){
-			SliderSphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
-			SliderSphere.transform.parent=transform.parent;
+			GameObject sphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
+			sphere.transform.parent=transform.parent;
 			flag2=true;
 		}
 		if(!flag3 &&instance_time<=time2){
-			SliderSphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
-			SliderSphere.transform.parent=transform.parent;
+			GameObject sphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
+			sphere.transform.parent=transform.parent;
 			flag3=true;
 			
 		}
