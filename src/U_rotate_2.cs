@@ -27,8 +27,8 @@ public class U_rotate_2 : MonoBehaviour {
 			iTween.RotateTo(gameObject,iTween.Hash("x",0,"y",0,"z",0,"time",0.1f));
 			iTween.MoveTo(gameObject,iTween.Hash("x",start_x,"y",start_y,"time",0.1f,"isLocal",true));
 			
-			moyamoya_00_2 = (GameObject)Instantiate(moyamoya_00_2, gameObject.transform.position,Quaternion.identity) ;
-			moyamoya_00_2.transform.parent = gameObject.transform;
+			GameObject moyamoya = (GameObject)Instantiate(moyamoya_00_2, gameObject.transform.position,Quaternion.identity) ;
+			moyamoya.transform.parent = gameObject.transform;
 			timer += Time.deltaTime;
 			player.SendMessage("U_rotare_eff");
 			if(timer > 2f){

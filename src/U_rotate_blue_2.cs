@@ -23,10 +23,8 @@ public class U_rotate_blue_2 : MonoBehaviour {
 			// tweens back to zero rotation and the start position.
 			iTween.RotateTo( gameObject, iTween.Hash( "x", 0 ,"y", 0 ,"z",0, "time", 0.1f));
 			iTween.MoveTo( gameObject, iTween.Hash( "x",start_x,"y",start_y,"time", 0.1f, "isLocal", true));
-			// The field is overwritten with the spawned copy, so each later frame clones the
-			// previous instance rather than the loaded prefab.
-			moyamoya_01_2 = (GameObject)Instantiate(moyamoya_01_2, gameObject.transform.position, Quaternion.identity);
-			moyamoya_01_2.transform.parent = gameObject.transform;
+			GameObject moyamoya = (GameObject)Instantiate(moyamoya_01_2, gameObject.transform.position, Quaternion.identity);
+			moyamoya.transform.parent = gameObject.transform;
 			timer += Time.deltaTime;
 			player.SendMessage("U_rotare_eff_blue");
 			// The timer only grows during held frames and is zeroed on release, so the switch

@@ -141,6 +141,33 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
+	public void EachFrameOfAHeldSideSpawnsItsUnitsLoadedEffect()
+	{
+		Application.systemLanguage = SystemLanguage.Japanese;
+		Text caption = OpeningScene.Build();
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+
+		Read(caption, "■画面をタッチしてください");
+		Tap(Right);
+		Read(caption, "■右画面をタッチしてred_ENERGYを溜めてください");
+		Until(() => GameObject.Find("U_00(Clone)").GetComponent<U_rotate_2>().enabled);
+		Input.SetMouseButton(0, true, Right);
+		Host.Run(0.5f);
+		Assert.Equal(30, Rig.Clones("moyamoya_00_2"));
+		Hold(Right, player.GetComponent<opening_power_output_red>());
+		Tap(Right);
+		Read(caption, "connected!");
+		Tap(Right);
+		Read(caption, "■右画面をタッチすることでred_POWERを使用できます");
+		Tap(Right);
+		Read(caption, "■同様に左画面をタッチしてblue_ENERGYを溜めてください");
+		Until(() => GameObject.Find("U_01(Clone)").GetComponent<U_rotate_blue_2>().enabled);
+		Input.SetMouseButton(0, true, Left);
+		Host.Run(0.5f);
+		Assert.Equal(30, Rig.Clones("moyamoya_01_2"));
+	}
+
+	[Fact]
 	public void OpeningAloneWaitsAtConnectedForAPushAfterThePowerComesOut()
 	{
 		Application.systemLanguage = SystemLanguage.Japanese;
