@@ -160,12 +160,13 @@ public class opening : MonoBehaviour {
 			} else if (Timer < 2.4f) {
 				explanationtext.text = "■画面をタッチしてください";
 				// Touch input is accepted only once the full prompt has been shown. flg1 stays
-				// true afterward, so the blink loop below keeps it armed.
+				// true afterward; the blink below arms it too, as a long frame can jump this band.
 				flg1=true;
 			} else if (Timer < 3.5f) {
 				explanationtext.text = "";
 			} else if (Timer < 4.5f) {
 				explanationtext.text = "■画面をタッチしてください";
+				flg1=true;
 			} else if (Timer < 5.5f) {
 				Timer = 2.5f;
 			}
@@ -819,12 +820,14 @@ public class opening : MonoBehaviour {
 			} else if (Timer < 10.3f) {
 				explanationtext.text = "■準備は完了しました";	
 				// The final release becomes accepted once the sentence is complete. Until a
-				// release arrives, the loop below blinks the line by rewinding to 10.2.
+				// release arrives, the loop below blinks the line by rewinding to 10.2, and arms
+				// it too, as a long frame can jump this band.
 				flg13=true;
 			} else if (Timer < 11.0f) {
 				explanationtext.text = "";	
 			} else if (Timer < 12.0f) {
 				explanationtext.text = "■準備は完了しました";	
+				flg13=true;
 			} else if (Timer < 13.0f) {
 				Timer = 10.2f;
 			}

@@ -185,7 +185,8 @@ public class openingEng : MonoBehaviour {
 			} else if ( Timer< 2.5f ) { 
 				
 				explanationtext.text = "■" + ExplanationTextTapToContinue.Substring(0, 15);
-				// Input is accepted only after typing has reached this window.
+				// Input is accepted only after typing has reached this window, or the full line
+				// below, as a long frame can jump this window.
 				flg1 = true ;
 			
 			} else if (Timer < 3.5f) {
@@ -197,6 +198,7 @@ public class openingEng : MonoBehaviour {
 			} else if (Timer < 4.5f) {
 
 				explanationtext.text = "■" + ExplanationTextTapToContinue.Substring (0, 16); 
+				flg1 = true ;
 			
 			} else if (Timer < 5.5f) {
 

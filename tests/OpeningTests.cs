@@ -167,6 +167,21 @@ public class OpeningTests : SceneTest
 		Assert.Equal(30, Rig.Clones("moyamoya_01_2"));
 	}
 
+	[Theory]
+	[InlineData("opening", SystemLanguage.Japanese)]
+	[InlineData("openingEng", SystemLanguage.English)]
+	public void OpeningAloneTakesTheFirstTapAfterQuarterSecondFrames(string opening, SystemLanguage language)
+	{
+		Application.systemLanguage = language;
+		OpeningScene.Build(opening);
+
+		for (int i = 0; i < 20; i++) {
+			Host.Frame(0.25f);
+		}
+		Tap(Right);
+		Until(() => Exists("U_00(Clone)"));
+	}
+
 	[Fact]
 	public void OpeningAloneWaitsAtConnectedForAPushAfterThePowerComesOut()
 	{
