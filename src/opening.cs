@@ -448,7 +448,7 @@ public class opening : MonoBehaviour {
 				explanationtext.text="■右画面をタッチすることでred_POWERを使用でき";						
 			}else if(Timer < 10.4f){
 				explanationtext.text="■右画面をタッチすることでred_POWERを使用できま";						
-			}else if(Timer < 10.8f){
+			}else{
 				explanationtext.text="■右画面をタッチすることでred_POWERを使用できます";						
 				aka_waku.SendMessage("Akawaku");
 				flg6=false;
@@ -739,7 +739,7 @@ public class opening : MonoBehaviour {
 				explanationtext.text="■左画面をタッチすることでblue_POWERを使用でき";						
 			}else if(Timer < 10.4f){
 				explanationtext.text="■左画面をタッチすることでblue_POWERを使用できま";						
-			}else if(Timer < 10.8f){
+			}else{
 				explanationtext.text="■左画面をタッチすることでblue_POWERを使用できます";	
 				ao_waku.SendMessage("Aowaku");
 				flg11_2=false;
@@ -905,9 +905,8 @@ public class opening : MonoBehaviour {
 				explanationtext.text = "■引き続きmg_CUBEの世界をお楽しみくだ";	
 			} else if (Timer < 8.9f) {
 				explanationtext.text = "■引き続きmg_CUBEの世界をお楽しみくださ";	
-			} else if (Timer < 9.2f) {
-				// This band is only 0.3 written seconds. A frame that skips past 9.2 leaves the
-				// phase stuck.
+			} else {
+				// Every Timer from 8.9 on lands here, so a long frame cannot jump the hand-over.
 				explanationtext.text = "■引き続きmg_CUBEの世界をお楽しみください";
 				flg14=false;
 				flg15=true;	
@@ -978,7 +977,7 @@ public class opening : MonoBehaviour {
 		}
 		
 		// Erases the closing sentence one step at a time in reverse. This runs only after
-		// Giji_fade sets flg18. The text ends empty at 9.1–9.2, and after that nothing changes.
+		// Giji_fade sets flg18. The text ends empty from 9.1 on.
 		if (flg18) {
 			Timer += Time.deltaTime  ;	
 			if (Timer < 1.0f) {
@@ -1029,7 +1028,7 @@ public class opening : MonoBehaviour {
 				explanationtext.text =  "■引";	
 			}else if (Timer < 9.1f) {
 				explanationtext.text =  "■";	
-			}else if (Timer < 9.2f) {
+			}else{
 				explanationtext.text =  "";	
 				}
 			

@@ -182,6 +182,43 @@ public class OpeningTests : SceneTest
 		Until(() => Exists("U_00(Clone)"));
 	}
 
+	/// <summary>Frames of a fifth of a second until the condition holds; fails after 100 of them.</summary>
+	static void LongFramesUntil(Func<bool> done)
+	{
+		for (int i = 0; i < 100 && !done(); i++) {
+			Host.Frame(0.2f);
+		}
+		Assert.True(done());
+	}
+
+	[Fact]
+	public void OpeningAloneEndsAtTheClosingCubeWithFifthOfASecondFramesFromTheSetupLine()
+	{
+		Application.systemLanguage = SystemLanguage.Japanese;
+		Text caption = OpeningScene.Build("opening");
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+
+		Read(caption, "■画面をタッチしてください");
+		Tap(Right);
+		Read(caption, "■右画面をタッチしてred_ENERGYを溜めてください");
+		Hold(Right, player.GetComponent<opening_power_output_red>());
+		Tap(Right);
+		Read(caption, "connected!");
+		Tap(Right);
+		Read(caption, "■" + Localization.LocalizeLanguage.Get("Opening:UseRedEnergy"));
+		Tap(Right);
+		Read(caption, "■同様に左画面をタッチしてblue_ENERGYを溜めてください");
+		Hold(Left, player.GetComponent<opening_power_output>());
+		Tap(Left);
+		Read(caption, "connected!");
+		Tap(Left);
+		Read(caption, "■" + Localization.LocalizeLanguage.Get("Opening:UseBlueEnergy"));
+		Tap(Left);
+		LongFramesUntil(() => caption.text == "■準備は完了しました");
+		Tap(Right);
+		LongFramesUntil(() => Exists("opening_Lust_CUBE(Clone)"));
+	}
+
 	[Fact]
 	public void OpeningAloneWaitsAtConnectedForAPushAfterThePowerComesOut()
 	{
