@@ -918,8 +918,8 @@ public class opening : MonoBehaviour {
 			Debug.Log("flg15");
 			explanationtext.text= "■" + ExplanationTextEnjoy;
 			Timer += Time.deltaTime  ;		
-			// From 0.1 onward, every frame spawns another Eff_kasuri_1 under U_00 until 0.2 is
-			// reached. One or more effects may appear, depending on frame timing.
+			// The first frame from 0.1 on spawns one Eff_kasuri_1 under U_00 and hands over to
+			// flg16.
 			if (Timer >= 0.1f) {
 				Eff_kasuri_1 =  (GameObject)Resources.Load ("Prefab/effect/Eff_kasuri_1");	
 				Eff_kasuri_1 = (GameObject)Instantiate(Eff_kasuri_1, U_00.transform.position, Quaternion.identity);
@@ -928,7 +928,7 @@ public class opening : MonoBehaviour {
 				// This uses the legacy Component.renderer shortcut to hide the red unit's mesh.
 				// The effect object it spawned stays visible.
 				U_00.renderer.enabled = false;
-				if (Timer >= 0.2f) {
+				if (Timer >= 0.1f) {
 					flg15=false;
 					flg16=true;	
 					Timer=0;

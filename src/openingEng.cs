@@ -956,12 +956,10 @@ public class openingEng : MonoBehaviour {
 				
 			Timer += Time.deltaTime ;
 				
-			// Between 0.1 and 0.2 this runs every frame, so more than one effect can attach to
-			// U_00 before the stage moves on.
+			// The first frame from 0.1 on attaches one effect to U_00 and moves the stage on.
 			if(Timer >= 0.1f ) { 
 					
-				// Reloaded because after the first frame the field holds the previous clone rather
-				// than the prefab.
+				// Reloaded, as the field is overwritten with the clone below.
 				Eff_kasuri_1 = (GameObject)Resources.Load ("Prefab/effect/Eff_kasuri_1") as GameObject; 
 					
 				Eff_kasuri_1 = (GameObject)Instantiate (Eff_kasuri_1, U_00.transform.position, Quaternion.identity) ;
@@ -973,7 +971,7 @@ public class openingEng : MonoBehaviour {
 				U_00.renderer.enabled = false ; 
 					
 					
-				if(Timer >= 0.2f ) { 
+				if(Timer >= 0.1f ) { 
 					
 					flg15 = false ; 
 						
