@@ -259,7 +259,7 @@ public class opening : MonoBehaviour {
 			Timer += Time.deltaTime;
 			if (Timer < 1.0f) {
 				explanationtext.text =  string.Empty;	
-			} else if (Timer < 1.0f) {
+			} else if (Timer < 2.0f) {
 				explanationtext.text = "■";	
 			 } else if(Timer < 2.3f){
 				explanationtext.text="■み";
@@ -392,7 +392,7 @@ public class opening : MonoBehaviour {
 				explanationtext.text="■みぎ";			
 			}else if(Timer < 4.2f){
 				explanationtext.text="■右";			
-			}else if(Timer < 4.5f){
+			}else if(Timer < 4.4f){
 				explanationtext.text="■右が";			
 			}else if(Timer < 4.5f){
 				explanationtext.text="■右がめ";			
@@ -679,7 +679,7 @@ public class opening : MonoBehaviour {
 				explanationtext.text="■ひだり";			
 			}else if(Timer < 4.2f){
 				explanationtext.text="■左";			
-			}else if(Timer < 4.5f){
+			}else if(Timer < 4.4f){
 				explanationtext.text="■左が";			
 			}else if(Timer < 4.5f){
 				explanationtext.text="■左がめ";			
