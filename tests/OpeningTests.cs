@@ -8,11 +8,11 @@ public class OpeningTests : SceneTest
 	static readonly Vector3 Right = new Vector3(960, 360, 0);
 	static readonly Vector3 Left = new Vector3(320, 360, 0);
 
-	/// <summary>Frames until the condition holds; fails after 30 s of frames.</summary>
-	static void Until(Func<bool> done)
+	/// <summary>Frames (of 1/60 s unless given) until the condition holds; fails after 1800 frames.</summary>
+	static void Until(Func<bool> done, float frame = 1f / 60)
 	{
 		for (int i = 0; i < 30 * 60 && !done(); i++) {
-			Host.Frame();
+			Host.Frame(frame);
 		}
 		Assert.True(done());
 	}
@@ -182,15 +182,6 @@ public class OpeningTests : SceneTest
 		Until(() => Exists("U_00(Clone)"));
 	}
 
-	/// <summary>Frames of a fifth of a second until the condition holds; fails after 100 of them.</summary>
-	static void LongFramesUntil(Func<bool> done)
-	{
-		for (int i = 0; i < 100 && !done(); i++) {
-			Host.Frame(0.2f);
-		}
-		Assert.True(done());
-	}
-
 	[Fact]
 	public void OpeningAloneEndsAtTheClosingCubeWithFifthOfASecondFramesFromTheSetupLine()
 	{
@@ -214,9 +205,9 @@ public class OpeningTests : SceneTest
 		Tap(Left);
 		Read(caption, "■" + Localization.LocalizeLanguage.Get("Opening:UseBlueEnergy"));
 		Tap(Left);
-		LongFramesUntil(() => caption.text == "■準備は完了しました");
+		Until(() => caption.text == "■準備は完了しました", 0.2f);
 		Tap(Right);
-		LongFramesUntil(() => Exists("opening_Lust_CUBE(Clone)"));
+		Until(() => Exists("opening_Lust_CUBE(Clone)"), 0.2f);
 	}
 
 	[Fact]
