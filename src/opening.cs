@@ -928,11 +928,9 @@ public class opening : MonoBehaviour {
 				// This uses the legacy Component.renderer shortcut to hide the red unit's mesh.
 				// The effect object it spawned stays visible.
 				U_00.renderer.enabled = false;
-				if (Timer >= 0.1f) {
-					flg15=false;
-					flg16=true;	
-					Timer=0;
-				}
+				flg15=false;
+				flg16=true;	
+				Timer=0;
 			}
 		}
 		

@@ -970,16 +970,11 @@ public class openingEng : MonoBehaviour {
 					
 				U_00.renderer.enabled = false ; 
 					
+				flg15 = false ; 
 					
-				if(Timer >= 0.1f ) { 
+				flg16 = true ; 
 					
-					flg15 = false ; 
-						
-					flg16 = true ; 
-						
-					Timer = 0; 
-
-				} 
+				Timer = 0; 
 					
 			} 
 				
