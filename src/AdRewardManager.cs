@@ -29,8 +29,8 @@ public class AdRewardManager : SingletonMonoBehaviour<AdRewardManager> {
 	private bool forceUnityAds;
 
     /// <summary>
-    /// Restores the saved points and cooldown end. Saved points below MIN_GAIN_POINT, including the
-    /// 0 on first launch, become 100.
+    /// Restores the saved points and cooldown end. Saved points below MIN_GAIN_POINT become 100; the
+    /// 0 of a first launch stays, so the first reward comes from the stage progress.
     /// </summary>
     void Awake(){
         // マネージャーは常に 1 つにする
@@ -43,8 +43,10 @@ public class AdRewardManager : SingletonMonoBehaviour<AdRewardManager> {
 
         // 所持ポイント
         currentPoint = PlayerPrefs.GetInt(CURRENT_POINT_KEY, 0);
-        // 念のため、最初はミニマムの値にしておく
-        currentPoint = Mathf.Max(currentPoint, MIN_GAIN_POINT);
+        // 念のため、保存済みの値はミニマム以上にしておく
+        if (currentPoint != 0){
+            currentPoint = Mathf.Max(currentPoint, MIN_GAIN_POINT);
+        }
 
         // 次回の更新時間
         nextUpdateUnixTime = long.Parse(PlayerPrefs.GetString(NEXT_UPDATE_TIME_KEY, "0"));
