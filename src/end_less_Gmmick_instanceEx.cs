@@ -16,8 +16,8 @@ public class end_less_Gmmick_instanceEx : MonoBehaviour {
 
 	/// <summary>
 	/// The name is the receiver's, e.g. "redboardEndless03" or "bluearrowEndless05", and the prefab
-	/// is Prefab/end_less/ plus that name. The gimmicks also report their destruction at scene
-	/// unload, when the Player may already be gone.
+	/// is Prefab/end_less/ plus that name. A gimmick may outlive the Player, and then nothing
+	/// is dropped.
 	/// </summary>
 	public void DropGimmick(string name){
 		GameObject player = GameObject.FindGameObjectWithTag("Player");

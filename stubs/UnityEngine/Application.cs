@@ -23,6 +23,9 @@ namespace UnityEngine
 
 		public static string loadedLevelName { get; internal set; }
 
+		/// <summary>True while a level load destroys the old scene and builds the new one.</summary>
+		public static bool isLoadingLevel { get; internal set; }
+
 		/// <summary>True once the game has called Quit.</summary>
 		public static bool isQuitting { get; internal set; }
 

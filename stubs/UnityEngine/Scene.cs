@@ -190,6 +190,7 @@ namespace UnityEngine
 			string level = Application.pendingLevel;
 			if (level != null) {
 				Application.pendingLevel = null;
+				Application.isLoadingLevel = true;
 				foreach (GameObject go in objects.ToArray()) {
 					if (go.transform.parent == null && !go.keepOnLoad) {
 						DestroyNow(go);
@@ -200,6 +201,7 @@ namespace UnityEngine
 				if (Host.Scenes.TryGetValue(level, out build)) {
 					build();
 				}
+				Application.isLoadingLevel = false;
 			}
 		}
 
