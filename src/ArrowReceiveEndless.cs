@@ -74,10 +74,6 @@ public class ArrowReceiveEndless : MonoBehaviour {
 
 	// ギミックが消滅した時
 	void OnDestroyedGimmick(string id, string color){
-		// A scene change destroys the arrows too; no new gimmick is dropped into it.
-		if (Application.isLoadingLevel){
-			return;
-		}
 		RemoveFromList(id, color);
 		// The id must parse as an integer; it is zero padded to two digits, e.g. red with id "7"
 		// drops "redarrowEndless07".

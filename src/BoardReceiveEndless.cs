@@ -89,11 +89,6 @@ public class BoardReceiveEndless : MonoBehaviour
 	/// </summary>
 	void OnDestroyedGimmick(string id, string color)
 	{
-		// A scene change destroys the boards too; no new gimmick is dropped into it.
-		if (Application.isLoadingLevel){
-			return;
-		}
-
 		// Removed first, so a later hit on the same id throws instead of aiming at a destroyed
 		// board.
 		RemoveFromList(id, color);

@@ -16,13 +16,13 @@ public class end_less_Gmmick_instanceEx : MonoBehaviour {
 
 	/// <summary>
 	/// The name is the receiver's, e.g. "redboardEndless03" or "bluearrowEndless05", and the prefab
-	/// is Prefab/end_less/ plus that name. A gimmick may outlive the Player, and then nothing
-	/// is dropped.
+	/// is Prefab/end_less/ plus that name. Nothing is dropped while a scene change destroys the
+	/// gimmicks, or when a gimmick outlives the Player.
 	/// </summary>
 	public void DropGimmick(string name){
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		GameObject gimmick = (GameObject)Resources.Load("Prefab/" + "end_less/" + name);
-		if (player == null || gimmick == null) {
+		if (Application.isLoadingLevel || player == null || gimmick == null) {
 			return;
 		}
 
