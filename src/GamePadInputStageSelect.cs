@@ -190,13 +190,13 @@ public class GamePadInputStageSelect : MonoBehaviour {
 			currentCursor = (CursorId)(((int)currentCursor - 1) % (int)CursorId.Count);
 			currentCursor = (int)currentCursor < 0 ? currentCursor + (int)CursorId.Count : currentCursor;
 			ActivateCursor(currentCursor);
-			SoundManager.Instance.PlaySE(19);
+			SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_19);
 
 		} else if(Input.GetButtonDown("Down")) {
 			InActivateCursor(currentCursor);
 			currentCursor = (CursorId)(((int)currentCursor + 1) % (int)CursorId.Count);
 			ActivateCursor(currentCursor);
-			SoundManager.Instance.PlaySE(19);
+			SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_19);
 		}
 
 		switch(currentCursor) {
@@ -212,13 +212,13 @@ public class GamePadInputStageSelect : MonoBehaviour {
 					currentSpecialsId = (currentSpecialsId - 1) % specialsNum;
 					currentSpecialsId = currentSpecialsId < 0 ? currentSpecialsId + specialsNum : currentSpecialsId;
 					FocusSpecialsButton(currentSpecialsId);
-					SoundManager.Instance.PlaySE(19);
+					SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_19);
 
 				} else if(Input.GetButtonDown("Right")) {
 					UnfocusSpecialsButton(currentSpecialsId);
 					currentSpecialsId = (currentSpecialsId + 1) % specialsNum;
 					FocusSpecialsButton(currentSpecialsId);
-					SoundManager.Instance.PlaySE(19);
+					SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_19);
 				}
 				break;
 
@@ -427,13 +427,13 @@ public class GamePadInputStageSelect : MonoBehaviour {
 				currentCursorDifficulty = (CursorDifficultyId)(((int)currentCursorDifficulty - 1) % (int)CursorDifficultyId.Count);
 				currentCursorDifficulty = (int)currentCursorDifficulty < 0 ? currentCursorDifficulty + (int)CursorDifficultyId.Count : currentCursorDifficulty;
 				ActivateCursorDifficulty(currentCursorDifficulty);
-				SoundManager.Instance.PlaySE(19);
+				SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_19);
 
 			} else if(Input.GetButtonDown("Right") && !inactiveEasyButton) {
 				InActivateCursorDifficulty(currentCursorDifficulty);
 				currentCursorDifficulty = (CursorDifficultyId)(((int)currentCursorDifficulty + 1) % (int)CursorDifficultyId.Count);
 				ActivateCursorDifficulty(currentCursorDifficulty);
-				SoundManager.Instance.PlaySE(19);
+				SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_19);
 
 			} else if(Input.GetButtonDown("Submit")) {
 				switch(currentCursorDifficulty) {

@@ -44,7 +44,7 @@ public class TUT_Base : MonoBehaviour
 			// While locked, or once submit has been accepted, submit is ignored.
 			if (!locked && !flg && InputManager.PushSubmit())
 			{
-				SoundManager.Instance.PlaySE(21);
+				SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 				iTween.FadeTo(gameObject, iTween.Hash("alpha", alpha, "time", 1f));
 				iTween.RotateTo(gameObject, iTween.Hash("x", 8.9f, "z", 2.3f, "time", 1f));
 				iTween.MoveTo(gameObject, iTween.Hash("x", 17f, "y", -6.0f, "z", -34.3f, "time", 1f));

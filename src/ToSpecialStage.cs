@@ -810,7 +810,7 @@ public class ToSpecialStage : MonoBehaviour
 
         selectedStageId = id;
 
-        SoundManager.Instance.PlaySE(21);
+        SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 
         if (!ss.opened)
         {
@@ -867,7 +867,7 @@ public class ToSpecialStage : MonoBehaviour
 
         selectedStageId = id;
 
-        SoundManager.Instance.PlaySE(21);
+        SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 
         if (!ss.opened)
         {
@@ -917,7 +917,7 @@ public class ToSpecialStage : MonoBehaviour
             return;
         }
 
-        SoundManager.Instance.PlaySE(21);
+        SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
         FadeManager.Instance.LoadLevel("Opening_2", 1.5f);
         exited = true;
     }
@@ -1202,7 +1202,7 @@ public class ToSpecialStage : MonoBehaviour
 
         SpecialStage ss = specialStageList[specialStageId];
 
-        SoundManager.Instance.PlaySE(21);
+        SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 
         // The tutorial scene is used only when tutorials are on and the stage has one. Only stage
         // 0 is given one.
@@ -1279,7 +1279,7 @@ public class ToSpecialStage : MonoBehaviour
             return;
         }
         this.gameController.SendMessage("SaveCurrentPlayerPos");
-        SoundManager.Instance.PlaySE(21);
+        SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
         SoundManager.Instance.StopBGM();             // BGM停止
         FadeManager.Instance.LoadLevel("Title", 1.5f);
         exited = true;

@@ -175,7 +175,7 @@ public class opening : MonoBehaviour {
 		// The first release ends the intro. Timer is zeroed so the next phase counts from its own
 		// start.
 		if( flg1 && InputManager.Release()){
-			SoundManager.Instance.PlaySE(21);
+			SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 			flg=false;
 			flg1=false;
 			flg2=true;	
@@ -362,7 +362,7 @@ public class opening : MonoBehaviour {
 						// tutorial waits here forever.
 						GameObject opening_red_power = GameObject.Find ("opening_red_power(Clone)");
 						if (opening_red_power) {
-							SoundManager.Instance.PlaySE(21);
+							SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 							explanationtext.text = "connected!";
 							flg4=false;
 							flg5=true;		
@@ -460,7 +460,7 @@ public class opening : MonoBehaviour {
 			// A second right-side push, this time to use the red energy. It is only accepted after
 			// the explanation has finished typing.
 			if(InputManager.PushRightSide()){
-				SoundManager.Instance.PlaySE(21);
+				SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 				flg7=false;
 				flg8=true;	
 				Timer=0;
@@ -646,7 +646,7 @@ public class opening : MonoBehaviour {
 							// object's clone name.
 							GameObject opening_blue_power = GameObject.Find ("opening_blue_power(Clone)");
 							if (opening_blue_power) {
-								SoundManager.Instance.PlaySE(21);
+								SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 								explanationtext.text = "connected!";
 								flg10=false;
 								flg11=true;		
@@ -750,7 +750,7 @@ public class opening : MonoBehaviour {
 		if (flg11_3) {
 			explanationtext.text = "■"+ ExplanationTextUseBlueEnergy;
 			if(InputManager.PushLeftSide()){
-				SoundManager.Instance.PlaySE(21);
+				SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 				flg11_3=false;
 				flg12=true;	
 				Timer=0;
@@ -835,7 +835,7 @@ public class opening : MonoBehaviour {
 		
 		if (flg13) {
 			if(InputManager.Release()){
-				SoundManager.Instance.PlaySE(21);
+				SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 				// flg12 is cleared here as well, since its blink loop would otherwise keep running
 				// and keep overwriting the text.
 				flg12=false;

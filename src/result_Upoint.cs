@@ -330,7 +330,7 @@ public class result_Upoint : MonoBehaviour {
 	public void GoStageSelect () {
 		// exited stops repeated taps from starting several scene loads, sounds and ad counts.
 		if( !exited ){
-			SoundManager.Instance.PlaySE(21);
+			SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
 			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("sgage_select",1.5f);
 			SoundManager.Instance.StopBGM();
 			SingletonMonoBehaviour<AdManager>.Instance.CountUp();

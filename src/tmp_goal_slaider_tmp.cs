@@ -144,7 +144,7 @@ public class tmp_goal_slaider_tmp : MonoBehaviour {
 			if(this.timer<=0 && InputManager.Release())
 			{
 			    this.cleared= true;
-				SoundManager.Instance.PlaySE (21);
+				SoundManager.Instance.PlaySE (SoundManager.SEFILE.SEFILE_21);
 				SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("sgage_select",1.5f);
 			}
 
