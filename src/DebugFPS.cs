@@ -30,7 +30,7 @@ public class DebugFPS : MonoBehaviour {
 			for (int i = 0; i < fpsInterval; i++) {
 				sum += fpsArr[i];
 			}
-			fps.text = ((int)(sum / (float)fpsInterval)).ToString();
+			fps.text = ((int)(sum / fpsInterval)).ToString();
 			fpsCounter = 0;
 		}
 	}
