@@ -51,13 +51,13 @@ public class ExitDialog : MonoBehaviour {
 			InActivateCursor(currentCursor);
 			// C# % keeps the sign: Ok (0) minus 1 gives -1 % 2 = -1, which the next line wraps to
 			// 1, Cancel.
-			currentCursor = (ExitDialog.CursorId)(((int)currentCursor - 1) % (int)(CursorId.Count));
-			currentCursor = ((int)currentCursor < 0 ? (ExitDialog.CursorId)((int)currentCursor + (int)CursorId.Count) : currentCursor) ;
+			currentCursor = (CursorId)(((int)currentCursor - 1) % (int)CursorId.Count);
+			currentCursor = (currentCursor < 0 ? (CursorId)((int)currentCursor + (int)CursorId.Count) : currentCursor) ;
 			ActivateCursor(currentCursor);
 		} else if(Input.GetButtonDown("Right")) {
 			InActivateCursor(currentCursor);
 			// Cancel (1) plus 1 gives 2 % 2 = 0, which is Ok.
-			currentCursor = (ExitDialog.CursorId)(((int)currentCursor + 1) % (int)(CursorId.Count));
+			currentCursor = (CursorId)(((int)currentCursor + 1) % (int)CursorId.Count);
 			ActivateCursor(currentCursor);
 		}
 
