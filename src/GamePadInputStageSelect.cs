@@ -188,7 +188,7 @@ public class GamePadInputStageSelect : MonoBehaviour {
 			// C# % keeps the sign of the left side, so Special (0) minus 1 gives -1 and the next
 			// line adds Count: -1 + 4 = 3, Back.
 			currentCursor = (CursorId)(((int)currentCursor - 1) % (int)CursorId.Count);
-			currentCursor = (int)currentCursor < 0 ? currentCursor + (int)CursorId.Count : currentCursor;
+			currentCursor = currentCursor < 0 ? currentCursor + (int)CursorId.Count : currentCursor;
 			ActivateCursor(currentCursor);
 			SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_19);
 
@@ -425,7 +425,7 @@ public class GamePadInputStageSelect : MonoBehaviour {
 				InActivateCursorDifficulty(currentCursorDifficulty);
 				// Two entries, so Left and Right both just toggle between Easy and Hard.
 				currentCursorDifficulty = (CursorDifficultyId)(((int)currentCursorDifficulty - 1) % (int)CursorDifficultyId.Count);
-				currentCursorDifficulty = (int)currentCursorDifficulty < 0 ? currentCursorDifficulty + (int)CursorDifficultyId.Count : currentCursorDifficulty;
+				currentCursorDifficulty = currentCursorDifficulty < 0 ? currentCursorDifficulty + (int)CursorDifficultyId.Count : currentCursorDifficulty;
 				ActivateCursorDifficulty(currentCursorDifficulty);
 				SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_19);
 
