@@ -109,12 +109,12 @@ public class GamePadInputStageSelect : MonoBehaviour {
 		// Restores the last submitted special stage; 0 when nothing has been saved yet.
 		currentSpecialsId = PlayerPrefs.GetInt(currentSpecialsIdSaveKey, 0);
 		currentCursorDifficulty = CursorDifficultyId.Easy;
-		GameObject obj = GameObject.FindGameObjectWithTag("GameController");
+		GameObject gameControllerObj = GameObject.FindGameObjectWithTag("GameController");
 		GameObject playerObj = GameObject.FindGameObjectWithTag("Player");
-		toSpecialStage = obj.GetComponent<ToSpecialStage>();
-		stageSelectButton = obj.GetComponent<Stage_Select_Button>();
+		toSpecialStage = gameControllerObj.GetComponent<ToSpecialStage>();
+		stageSelectButton = gameControllerObj.GetComponent<Stage_Select_Button>();
 		changeStage = playerObj.GetComponent<ChangeStage>();
-		backButtonSS = obj.GetComponent<BackButtonStageSelect>();
+		backButtonSS = gameControllerObj.GetComponent<BackButtonStageSelect>();
 		playButtonMark = GameObject.Find("play_Button").transform.Find(markObjName).gameObject;
 		leftButton = GameObject.Find("left_Button");
 		rightButton = GameObject.Find("right_Button");
