@@ -466,14 +466,14 @@ public class ConfigDialog : MonoBehaviour {
     /// </summary>
     public void SetGraphicModeNormal(bool flag) {
 		if (flag) {
-			this.graphicMode = 0;
+			this.graphicMode = (int)SystemManager.GraphicMode.Normal;
 			SetGraphicExplanation (false);
 		}
 	}
 
     public void SetGraphicModeHigh(bool flag) {
 		if (flag) {
-			this.graphicMode = 1;
+			this.graphicMode = (int)SystemManager.GraphicMode.High;
 			SetGraphicExplanation (true);
 		}
 	}
