@@ -175,10 +175,10 @@ public class ConfigDialog : MonoBehaviour {
 
             // This runs in the same frame as an Up or Down move, so a Submit pressed in that frame
             // acts on the row just reached.
-            switch ((int)currentCursor)
+            switch (currentCursor)
             {
                 // 決定ボタンが有効だった場合(OKボタン)
-                case (int)CursorId.Ok:
+                case CursorId.Ok:
                     if (Input.GetButtonDown("Submit"))
                     {
                         SelectCursor(currentCursor);
@@ -187,7 +187,7 @@ public class ConfigDialog : MonoBehaviour {
                     break;
 
                 // 決定ボタンが有効だった場合(チュートリアル)
-                case (int)CursorId.Tutorial:
+                case CursorId.Tutorial:
                     // SUBMITボタンが押された場合
                     if (Input.GetButtonDown("Submit"))
                     {
@@ -240,7 +240,7 @@ public class ConfigDialog : MonoBehaviour {
                     break;
 
                 // グラフィック選択
-                case (int)CursorId.Graphic:
+                case CursorId.Graphic:
 
                     // SUBMITボタンが押された場合
                     if (Input.GetButtonDown("Submit"))
@@ -301,14 +301,14 @@ public class ConfigDialog : MonoBehaviour {
     // カーソルに応じたカーソルの表示
     void ActivateCursor(CursorId current)
     {
-        switch ((int)current)
+        switch (current)
         {
-            case (int)CursorId.Ok:
+            case CursorId.Ok:
                 okMark.GetComponent<Animator>().SetBool("Selected", false);
                 okMark.GetComponent<Animator>().SetTrigger("Reset");
                 okMark.GetComponent<Image>().enabled = true;
                 break;
-            case (int)CursorId.Tutorial:
+            case CursorId.Tutorial:
                 switch (currentCursorTutorial)
                 {
                     case CursorTutorialId.On:
@@ -323,7 +323,7 @@ public class ConfigDialog : MonoBehaviour {
                         break;
                 }
                 break;
-            case (int)CursorId.Graphic:
+            case CursorId.Graphic:
                 switch (currentCursorGraphic)
                 {
                     case CursorGraphicId.High:
@@ -344,12 +344,12 @@ public class ConfigDialog : MonoBehaviour {
     // 非アクティブ化
     void InActivateCursor(CursorId current)
     {
-        switch ((int)current)
+        switch (current)
         {
-            case (int)CursorId.Ok:
+            case CursorId.Ok:
                 okMark.GetComponent<Image>().enabled = false;
                 break;
-            case (int)CursorId.Tutorial:
+            case CursorId.Tutorial:
                 switch (currentCursorTutorial)
                 {
                     case CursorTutorialId.On:
@@ -360,7 +360,7 @@ public class ConfigDialog : MonoBehaviour {
                         break;
                 }
                 break;
-            case (int)CursorId.Graphic:
+            case CursorId.Graphic:
                 switch (currentCursorGraphic)
                 {
                     case CursorGraphicId.High:
@@ -379,12 +379,12 @@ public class ConfigDialog : MonoBehaviour {
     {
         // For the OK row, Selected is set to true. ActivateCursor clears it the next time the
         // cursor lands on OK.
-        switch ((int)current)
+        switch (current)
         {
-            case (int)CursorId.Ok:
+            case CursorId.Ok:
                 okMark.GetComponent<Animator>().SetBool("Selected", true);
                 break;
-            case (int)CursorId.Tutorial:
+            case CursorId.Tutorial:
                 switch (currentCursorTutorial)
                 {
                     case CursorTutorialId.On:
@@ -395,7 +395,7 @@ public class ConfigDialog : MonoBehaviour {
                         break;
                 }
                 break;
-            case (int)CursorId.Graphic:
+            case CursorId.Graphic:
                 switch (currentCursorGraphic)
                 {
                     case CursorGraphicId.High:
