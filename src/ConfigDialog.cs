@@ -105,8 +105,8 @@ public class ConfigDialog : MonoBehaviour {
         tutorialOffMark.SetActive(false);
 
         // Player Prefsにて"TutorialConfigText"が１だった場合はタイトル画面のコンフィグ表示を消します
-        int isTutorialConfigTextDisplay = PlayerPrefs.GetInt(TUTORIAL_CONFIG_TEXT_PREF_KEY, 0);
-        if (isTutorialConfigTextDisplay != 0)
+        int tutorialConfigTextHidden = PlayerPrefs.GetInt(TUTORIAL_CONFIG_TEXT_PREF_KEY, 0);
+        if (tutorialConfigTextHidden != 0)
         {
             tutorialConfigText.SetActive(false);
         }
