@@ -126,7 +126,7 @@ public class GamePadinputGamePlayEndless : MonoBehaviour {
                     SendMessage("PostScore");
                     // After posting, the ScorePost mark is hidden and the cursor returns to None.
                     InActivateCursor(currentCursor);
-                    currentCursor = GamePadinputGamePlayEndless.CursorId.None;
+                    currentCursor = CursorId.None;
                     break;
                 default:
                     break;
