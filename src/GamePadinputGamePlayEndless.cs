@@ -81,12 +81,12 @@ public class GamePadinputGamePlayEndless : MonoBehaviour {
         {
             InActivateCursor(currentCursor);
 
-            int offset = (int)CursorId.Count + cursorOffset;
+            int cycleSize = (int)CursorId.Count + cursorOffset;
 
             // C# % keeps the sign of the dividend, so stepping back from None gives -1 here. The
-            // next line wraps it: with offset 2, -1 becomes 1 (Pause).
-            currentCursor = (CursorId)(((int)currentCursor - 1) % offset);
-            currentCursor = (int)currentCursor < 0 ? (CursorId)((int)currentCursor + offset) : currentCursor;
+            // next line wraps it: with cycleSize 2, -1 becomes 1 (Pause).
+            currentCursor = (CursorId)(((int)currentCursor - 1) % cycleSize);
+            currentCursor = (int)currentCursor < 0 ? (CursorId)((int)currentCursor + cycleSize) : currentCursor;
 
             ActivateCursor(currentCursor);
         }
@@ -94,8 +94,8 @@ public class GamePadinputGamePlayEndless : MonoBehaviour {
         {
             InActivateCursor(currentCursor);
 
-            int offset = (int)CursorId.Count + cursorOffset;
-            currentCursor = (CursorId)(((int)currentCursor + 1) % offset);
+            int cycleSize = (int)CursorId.Count + cursorOffset;
+            currentCursor = (CursorId)(((int)currentCursor + 1) % cycleSize);
 
             ActivateCursor(currentCursor);
         }
