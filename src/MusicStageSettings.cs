@@ -80,21 +80,21 @@ public class MusicStageSettings : MonoBehaviour {
 
 	public int GetFirstClearPoint(int id, int mode) {
 		// Only mode 0 reads the easy table; any other value reads the other table.
-		if ( mode == 0) {
+		if ( mode == MUSIC_MODE_EASY) {
 			return stageSetListEasy[id].firstClearPoint;
 		}
 		
 		return stageSetList[id].firstClearPoint;
 	}
 	public int GetClearPoint(int id, int mode) {
-		if ( mode == 0) {
+		if ( mode == MUSIC_MODE_EASY) {
 			return stageSetListEasy[id].clearPoint;
 		}
 		
 		return stageSetList[id].clearPoint;
 	}
 	public int GetNoMissClearPoint(int id, int mode) {
-		if (mode == 0) {
+		if (mode == MUSIC_MODE_EASY) {
 			return stageSetListEasy[id].noMissClearPoint;
 		}
 		
