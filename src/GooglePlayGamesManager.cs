@@ -31,10 +31,8 @@ public class GooglePlayGamesManager : SingletonMonoBehaviour<GooglePlayGamesMana
 			// Progress is saved under the bare key, unlock flags under key plus a suffix.
 			progress = PlayerPrefs.GetInt(key, 0);
 			norma = _norma;
-			int temp = PlayerPrefs.GetInt(key + "_Unlock", 0);
-			unlocked = (temp == 1);
-			int tempRemote = PlayerPrefs.GetInt(key + "_UnlockRemote", 0);
-			unlockedRemote = (tempRemote == 1);
+			unlocked = (PlayerPrefs.GetInt(key + "_Unlock", 0) == 1);
+			unlockedRemote = (PlayerPrefs.GetInt(key + "_UnlockRemote", 0) == 1);
 			type = _type;
 		}
 		
