@@ -67,7 +67,7 @@ public class TitleBackDialog : MonoBehaviour
 			// 左へ
 			InActivateCursor( currentCursor );
 			currentCursor = ( CursorId )( ( ( int )currentCursor - 1 ) % ( int )CursorId.Count );
-			currentCursor = ( int )currentCursor < 0 ? ( CursorId )( int )currentCursor + ( int )CursorId.Count : currentCursor;
+			currentCursor = ( int )currentCursor < 0 ? currentCursor + ( int )CursorId.Count : currentCursor;
 			ActivateCursor( currentCursor );
 		} else if ( Input.GetButtonDown( "Right" ) ) {
 			InActivateCursor( currentCursor );
