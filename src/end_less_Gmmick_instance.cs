@@ -306,7 +306,7 @@ public class end_less_Gmmick_instance : MonoBehaviour {
 				// LRCount has already moved past the level's final value, so this fires once every
 				// 10 spawns. For example, LRCount 50 gives a speed of 1.1.
 				if (LRCount % gamespeed_add_count == 0) {
-					SpeedUp ((float)0.1);
+					SpeedUp (0.1f);
 				}
 				break;
 			case 10:
@@ -321,7 +321,7 @@ public class end_less_Gmmick_instance : MonoBehaviour {
 			case 13:
 				Lv12 ();
 				if (LRCount % gamespeed_add_count == 0) {
-					SpeedUp ((float)0.1);
+					SpeedUp (0.1f);
 				}
 				break;
 			case 90:
