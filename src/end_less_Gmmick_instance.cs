@@ -271,13 +271,11 @@ public class end_less_Gmmick_instance : MonoBehaviour {
 	}
 
 	void CreateRedArrow(int id){
-		GameObject ra = (GameObject)Resources.Load("Prefab/" + "end_less/" + "ra_0" + id);
-		redarrows [id] = ra;
+		redarrows [id] = (GameObject)Resources.Load("Prefab/" + "end_less/" + "ra_0" + id);
 	}
 
 	void CreateBlueArrow(int id){
-		GameObject ba = (GameObject)Resources.Load("Prefab/" + "end_less/" + "ba_0" + id);
-		bluearrows [id] = ba;
+		bluearrows [id] = (GameObject)Resources.Load("Prefab/" + "end_less/" + "ba_0" + id);
 	}
 
 
