@@ -242,12 +242,12 @@ public class end_less_Gmmick_instance : MonoBehaviour {
 	}
 
 	void CreateBlueSlider (int id) {
-		GameObject ba = (GameObject)Resources.Load("Prefab/"+ "end_less/slider/" + "blue_slider_0" + id);
+		GameObject bs = (GameObject)Resources.Load("Prefab/"+ "end_less/slider/" + "blue_slider_0" + id);
 		if (id % 2 == 0) {
-			blueslidersL [id / 2] = ba;
+			blueslidersL [id / 2] = bs;
 		}
 		else {
-			blueslidersR [id / 2] = ba;
+			blueslidersR [id / 2] = bs;
 		}
 	}
 	void CreateRedBoard(int id){
