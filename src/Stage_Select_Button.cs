@@ -216,8 +216,7 @@ public class Stage_Select_Button : MonoBehaviour
 
 	void _AddStageData(int id, string name, string tsName, float interval)
 	{
-		StageData data = new StageData(name, tsName, interval);
-		stageDataList[id] = data;
+		stageDataList[id] = new StageData(name, tsName, interval);
 	}
 
 	void Update ()
@@ -458,8 +457,7 @@ public class Stage_Select_Button : MonoBehaviour
 	{
 		// The player stands on the stage being opened, so its marker is found from position.
 		int stageId = Mathf.FloorToInt(player.transform.position.x / stageDist + 0.5f);
-		int currentStageId = stageId;
-		string id = string.Format ("{0:00}", currentStageId);
+		string id = string.Format ("{0:00}", stageId);
 		
 		Transform targetMgStages = mg_stages.transform.Find ("mg_" + id);
 		
