@@ -12,8 +12,8 @@ public class TUT_SP : TUT_Base
 
 		explanation_2 = GameObject.Find("TUT_Canvas/Text2");
 		explanationtext_2 = explanation_2.GetComponent<Text>();
-		ExplanationText2HoldScreen = Localization.LocalizeLanguage.Get("TUT_SP:UseRedPower");
-		maxLength = ExplanationText2HoldScreen.Length;
+		ExplanationText2UseRedPower = Localization.LocalizeLanguage.Get("TUT_SP:UseRedPower");
+		maxLength = ExplanationText2UseRedPower.Length;
 	}
 
 	// Update is called once per frame
@@ -36,16 +36,16 @@ public class TUT_SP : TUT_Base
 		// The prefix is shown only while cnt is below maxLength. Otherwise the full text is shown.
 		if (cnt < maxLength)
 		{
-			explanationtext_2.text = ExplanationText2HoldScreen.Substring(0,cnt);
+			explanationtext_2.text = ExplanationText2UseRedPower.Substring(0,cnt);
 		}
 		else
 		{
-			explanationtext_2.text = ExplanationText2HoldScreen;
+			explanationtext_2.text = ExplanationText2UseRedPower;
 		}
 	}
 
 	private float TXT_Timer;
-	private string ExplanationText2HoldScreen = string.Empty;
+	private string ExplanationText2UseRedPower = string.Empty;
 	private GameObject explanation_2;
 	private Text explanationtext_2;
 }
