@@ -96,7 +96,7 @@ public class ToSpecialStage : MonoBehaviour
     private Animator adMovieIconAnim;
     private Text adMovieIconText;
     private bool adIconBlinked = false;
-    private Text text;
+    private Text nextSpecialLabel;
     private bool lockUpdateSpecialStageStatus = false;
     private bool blinkStageEmptyIcon = false;
 
@@ -111,7 +111,7 @@ public class ToSpecialStage : MonoBehaviour
     {
         SpecialStageOpenStateNum = PlayerPrefs.GetInt("SpecialStageOpenStateNum", 0);
         NextSpecial = GameObject.Find("NextSpecial");
-        text = NextSpecial.GetComponent<Text>();
+        nextSpecialLabel = NextSpecial.GetComponent<Text>();
         Next_Special_Point = GameObject.Find("Next_Special_Point");
         NextSpecialPoint = Next_Special_Point.GetComponent<Text>();
         NextSpecialPoint.text = "> 250";
@@ -648,7 +648,7 @@ public class ToSpecialStage : MonoBehaviour
             var stage = specialStageList[index];
 
             // Places the "next" label 120 units below that stage's button.
-            text.rectTransform.localPosition = new Vector3(
+            nextSpecialLabel.rectTransform.localPosition = new Vector3(
                 stage.button.transform.localPosition.x,
                 stage.button.transform.localPosition.y - 120,
                 0
