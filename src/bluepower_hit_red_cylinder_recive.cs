@@ -100,11 +100,11 @@ public class bluepower_hit_red_cylinder_recive : MonoBehaviour {
         cylinderCenterPos = cylinderCore.transform.position;
         
         // Only x and y feed the length, so elmVec has unit length in the XY plane and any z
-        // difference is scaled along with it. Example: offset (3,4,z) gives square 5 and elmVec
+        // difference is scaled along with it. Example: offset (3,4,z) gives length 5 and elmVec
         // (0.6,0.8,z/5).
         Vector3 distance = (cylinderCenterPos - playerCollidePos);
-        float square = Mathf.Sqrt(distance.x * distance.x + distance.y * distance.y);
-        elmVec = (cylinderCenterPos - playerCollidePos) / square;
+        float length = Mathf.Sqrt(distance.x * distance.x + distance.y * distance.y);
+        elmVec = (cylinderCenterPos - playerCollidePos) / length;
         // The ball stops 2.5 units short of the core and the cylinder is pushed 3.5 units past it
         // along the same line.
         playerDestPos = (cylinderCenterPos - elmVec * 2.5f);
@@ -192,7 +192,7 @@ public class bluepower_hit_red_cylinder_recive : MonoBehaviour {
 
         // Progress from 0 to 1: how far the ball has come from the hit, over the way from the hit
         // to where it stops.
-        float distance = Vector3.Distance(transform.position, playerCollidePos) / Vector3.Distance(playerDestPos, playerCollidePos);
+        float progress = Vector3.Distance(transform.position, playerCollidePos) / Vector3.Distance(playerDestPos, playerCollidePos);
         if (adsorbed)
         {
             rigidbody.velocity = Vector3.zero;
@@ -212,7 +212,7 @@ public class bluepower_hit_red_cylinder_recive : MonoBehaviour {
                 playerSC.radius = 0.96f;
             }
         }
-        else if (distance >= 1)
+        else if (progress >= 1)
         {
             cylinderObj.transform.position = cylinderDestPos;
             transform.position = playerDestPos;
@@ -221,8 +221,8 @@ public class bluepower_hit_red_cylinder_recive : MonoBehaviour {
         else
         {
             // Moves the cylinder outward in proportion to the ball's progress, so both arrive
-            // together when distance reaches 1.
-            cylinderObj.transform.position = cylinderCenterPos + (cylinderDestPos - cylinderCenterPos) * distance;
+            // together when progress reaches 1.
+            cylinderObj.transform.position = cylinderCenterPos + (cylinderDestPos - cylinderCenterPos) * progress;
         }
     }
 
