@@ -88,12 +88,12 @@ public class openingEng : MonoBehaviour {
 		U_00_Point = GameObject.Find ("Main Camera/U_00_Point"); 
 		// These fields hold prefabs here. Later stages overwrite several of them with scene
 		// clones, which is why those stages load the prefab again before instantiating.
-		sikaku_00 = (GameObject)Resources.Load ("Prefab/effect/sikaku_00") as GameObject; 
-		U_00 = (GameObject)Resources.Load ("Prefab/opening/U_00") as GameObject; 
+		sikaku_00 = (GameObject)Resources.Load ("Prefab/effect/sikaku_00"); 
+		U_00 = (GameObject)Resources.Load ("Prefab/opening/U_00"); 
 		U_01_Point = GameObject.Find ("Main Camera/U_01_Point"); 
-		U_01 = (GameObject)Resources.Load ("Prefab/opening/U_01") as GameObject; 
-		Eff_kasuri_1 = (GameObject)Resources.Load ("Prefab/effect/Eff_kasuri_1") as GameObject; 
-		opening_Lust_CUBE = (GameObject)Resources.Load ("Prefab/opening/opening_Lust_CUBE") as GameObject; 
+		U_01 = (GameObject)Resources.Load ("Prefab/opening/U_01"); 
+		Eff_kasuri_1 = (GameObject)Resources.Load ("Prefab/effect/Eff_kasuri_1"); 
+		opening_Lust_CUBE = (GameObject)Resources.Load ("Prefab/opening/opening_Lust_CUBE"); 
 
 		SoundManager.Instance.PlaySE(Const.SE.opening_start);
 
@@ -321,7 +321,7 @@ public class openingEng : MonoBehaviour {
 				
 				// Runs in the first frame Timer falls in 6.0–8.0. flg2 is cleared in the same
 				// frame, so the spawn happens once.
-				sikaku_00 = (GameObject)Resources.Load ("Prefab/effect/sikaku_00") as GameObject ;
+				sikaku_00 = (GameObject)Resources.Load ("Prefab/effect/sikaku_00") ;
 				// The five blocks form a plus sign centred one unit above U_00_Point. From the
 				// second block on, each copy clones the previous clone rather than the prefab.
 				sikaku_00 = (GameObject)Instantiate (sikaku_00, U_00_Point.transform.position, Quaternion.identity) ;
@@ -601,7 +601,7 @@ public class openingEng : MonoBehaviour {
             } else {
 				// Reloaded because sikaku_00 now holds the last red-side clone. Without this, the
 				// blue blocks would copy that scene object.
-				sikaku_00 = (GameObject)Resources.Load ("Prefab/effect/sikaku_00") as GameObject ;
+				sikaku_00 = (GameObject)Resources.Load ("Prefab/effect/sikaku_00") ;
 				sikaku_00 = (GameObject)Instantiate (sikaku_00, U_01_Point.transform.position, Quaternion.identity) ;
 				sikaku_00.transform.parent = U_01_Point.transform ;
 				sikaku_00.transform.localPosition = new Vector3 (0.0f, 1.0f, 0.0f) ;
@@ -623,7 +623,7 @@ public class openingEng : MonoBehaviour {
 				sikaku_00.transform.localPosition = new Vector3 (0.0f, 0.0f, 0.0f) ;
 				
 				// From here U_01 holds the scene instance used by the blue dissolve.
-				U_01 = (GameObject)Resources.Load ("Prefab/opening/U_01") as GameObject ; 
+				U_01 = (GameObject)Resources.Load ("Prefab/opening/U_01") ; 
 				U_01 = (GameObject)Instantiate (U_01, U_01_Point.transform.position, Quaternion.identity) ;
 				U_01.transform.parent = U_01_Point.transform ;
 				
@@ -960,7 +960,7 @@ public class openingEng : MonoBehaviour {
 			if(Timer >= 0.1f ) { 
 					
 				// Reloaded, as the field is overwritten with the clone below.
-				Eff_kasuri_1 = (GameObject)Resources.Load ("Prefab/effect/Eff_kasuri_1") as GameObject; 
+				Eff_kasuri_1 = (GameObject)Resources.Load ("Prefab/effect/Eff_kasuri_1"); 
 					
 				Eff_kasuri_1 = (GameObject)Instantiate (Eff_kasuri_1, U_00.transform.position, Quaternion.identity) ;
 					
@@ -991,7 +991,7 @@ public class openingEng : MonoBehaviour {
 			if(Timer >= 2.1f ) { 
 			
 			// Reloaded because the field still holds the clone attached to U_00.
-			Eff_kasuri_1 = (GameObject)Resources.Load ("Prefab/effect/Eff_kasuri_1") as GameObject; 
+			Eff_kasuri_1 = (GameObject)Resources.Load ("Prefab/effect/Eff_kasuri_1"); 
 			
 			Eff_kasuri_1 = (GameObject)Instantiate (Eff_kasuri_1, U_01.transform.position, Quaternion.identity) ;
 			
