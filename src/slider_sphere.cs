@@ -7,9 +7,9 @@ public class slider_sphere : MonoBehaviour {
 	/// </summary>
 	public GameObject SliderSphere;
 
-	private bool flag;
-	private bool flag2;
-	private bool flag3;
+	private bool firstSpawnDone;
+	private bool secondSpawnDone;
+	private bool thirdSpawnDone;
 	
 	/// <summary>
 	/// Counts down from 4; with the defaults spheres spawn at 3, 2 and 1 seconds remaining, one
@@ -31,25 +31,25 @@ public class slider_sphere : MonoBehaviour {
 		instance_time-=Time.deltaTime;
 	
 	//time0を切ったら
-		if(!flag &&instance_time<=time0){
+		if(!firstSpawnDone &&instance_time<=time0){
 		//生成
 			GameObject sphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
 		//親にラインの親を指定（生成物のTweenを管理するため）
 			sphere.transform.parent=transform.parent;
 		//フラグオン
-			flag=true;
+			firstSpawnDone=true;
 		}
 		// Each flag makes its spawn happen once; with no reset, this object spawns at most three
 		// spheres.
-		if(!flag2 &&instance_time<=time1){
+		if(!secondSpawnDone &&instance_time<=time1){
 			GameObject sphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
 			sphere.transform.parent=transform.parent;
-			flag2=true;
+			secondSpawnDone=true;
 		}
-		if(!flag3 &&instance_time<=time2){
+		if(!thirdSpawnDone &&instance_time<=time2){
 			GameObject sphere = (GameObject)Instantiate (SliderSphere, gameObject.transform.position, Quaternion.identity);
 			sphere.transform.parent=transform.parent;
-			flag3=true;
+			thirdSpawnDone=true;
 			
 		}
 	}
