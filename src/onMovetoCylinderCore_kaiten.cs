@@ -15,8 +15,7 @@ public class onMovetoCylinderCore_kaiten : MonoBehaviour {
 
 	void onMovetoCylinderCore2(){
 		// A zero rotation, so this has no effect.
-		var hen = new Vector3(0,0,0);
-		transform.Rotate(hen);
+		transform.Rotate(new Vector3(0,0,0));
 	}
 	// Update is called once per frame
 	void Update () {
