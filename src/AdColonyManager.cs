@@ -10,7 +10,7 @@ public class AdColonyManager : SingletonMonoBehaviour<AdColonyManager> {
 
     void Awake(){
 		// マネージャーは常に 1 つにする
-		if (this != SingletonMonoBehaviour<AdColonyManager>.Instance){
+		if (this != AdColonyManager.Instance){
 			// Only the first instance survives. Extra copies remove this component but keep their
 			// GameObject.
 			Destroy(this);

@@ -16,7 +16,7 @@ public class AdManager : SingletonMonoBehaviour<AdManager> {
 	
 	public void Awake(){
 		// マネージャーは常に 1 つにする
-		if (this != SingletonMonoBehaviour<AdManager>.Instance){
+		if (this != AdManager.Instance){
 			Destroy(this);
 			return;
 		}

@@ -49,7 +49,7 @@ public class ArrowMusicProps : MonoBehaviour {
         }
 
         // 高画質モードで使う差し替え演出がある場合は差し替える
-        if( SingletonMonoBehaviour<SystemManager>.Instance.IsHighGraphicMode() && highSpecDestroyEffect != null ){
+        if( SystemManager.Instance.IsHighGraphicMode() && highSpecDestroyEffect != null ){
             destroyEffect = highSpecDestroyEffect;
         }
 

@@ -97,7 +97,7 @@ public class ArrowProps : MonoBehaviour {
         Instantiate (coreEffectExplosion, transform.position, transform.rotation);
 
 		// The high graphic extra effect only adds to the normal effects, it never replaces them.
-		if( SingletonMonoBehaviour<SystemManager>.Instance.IsHighGraphicMode() ){
+		if( SystemManager.Instance.IsHighGraphicMode() ){
 		    if ( highSpecSuccessEffect != null ) {
                 // 共鳴成功時のエフェクト	
                 // 高画質モードのみ追撃用のがある場合だけ出現させる

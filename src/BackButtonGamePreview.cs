@@ -12,7 +12,7 @@ public class BackButtonGamePreview : MonoBehaviour {
 		// pushed makes the scene load start only once, even though OnGUI runs several times per
 		// frame.
 		if (!pushed && Input.GetKeyDown (KeyCode.Escape)) {
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(nextSceneName, fadeInterval);
+			FadeManager.Instance.LoadLevel(nextSceneName, fadeInterval);
 			pushed = true;
 		}
 	}

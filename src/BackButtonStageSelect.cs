@@ -21,7 +21,7 @@ public class BackButtonStageSelect : MonoBehaviour {
 		// pushed lets one press start a single fade to Title. While SetLocked(true) is in effect,
 		// the back key is ignored.
 		if (!pushed && Input.GetKeyDown (KeyCode.Escape)) {
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(nextSceneName, fadeInterval);
+			FadeManager.Instance.LoadLevel(nextSceneName, fadeInterval);
 			pushed = true;
 		}
 	}

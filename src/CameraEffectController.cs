@@ -16,7 +16,7 @@ public class CameraEffectController : MonoBehaviour {
 	// グラフィック設定に基づいた設定を行う
 	private void ApplyGraphicMode(){
 		
-		bool hg = SingletonMonoBehaviour<SystemManager>.Instance.IsHighGraphicMode();
+		bool hg = SystemManager.Instance.IsHighGraphicMode();
 		
 		// HDR
 		GetComponent<Camera>().hdr = hg;

@@ -21,7 +21,7 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager> {
 
 	void Awake(){
 		// マネージャーは常に 1 つにする
-		if (this != SingletonMonoBehaviour<FadeManager>.Instance){
+		if (this != FadeManager.Instance){
 			Destroy(this);
 			return;
 		}

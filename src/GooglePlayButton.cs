@@ -36,7 +36,7 @@ public class GooglePlayButton : MonoBehaviour
 	{
 		// With no active service manager, the whole button object disables itself and no button
 		// state is set.
-		if(SingletonMonoBehaviour<GooglePlayGamesManager>.Instance.IsActive() == false)
+		if(GooglePlayGamesManager.Instance.IsActive() == false)
 		{
 			gameObject.SetActive(false);
 			return;
@@ -62,7 +62,7 @@ public class GooglePlayButton : MonoBehaviour
 			return;
 		}
 
-		if(SingletonMonoBehaviour<GooglePlayGamesManager>.Instance.IsAuthenticated() == false)
+		if(GooglePlayGamesManager.Instance.IsAuthenticated() == false)
 		{
 			googlePlayAuthButton.SetActive(true);
 			googlePlayButton.SetActive(false);
@@ -83,7 +83,7 @@ public class GooglePlayButton : MonoBehaviour
 			return;
 		}
 
-		if(SingletonMonoBehaviour<GooglePlayGamesManager>.Instance.IsAuthenticated() == false)
+		if(GooglePlayGamesManager.Instance.IsAuthenticated() == false)
 		{
 			gameCenterAuthButton.SetActive(true);
 			gameCenterButton.SetActive(false);

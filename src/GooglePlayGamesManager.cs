@@ -77,7 +77,7 @@ public class GooglePlayGamesManager : SingletonMonoBehaviour<GooglePlayGamesMana
 	{
 		// A duplicate from a reloaded scene removes only this component and keeps the first
 		// instance.
-		if(this != SingletonMonoBehaviour<GooglePlayGamesManager>.Instance)
+		if(this != GooglePlayGamesManager.Instance)
 		{
 			Destroy(this);
 			return;

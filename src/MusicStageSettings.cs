@@ -64,7 +64,7 @@ public class MusicStageSettings : MonoBehaviour {
     {
         // Every high-spec object is switched to match the graphics setting. This is public so it
         // can be called again after the setting changes.
-        bool isHighSpec = SingletonMonoBehaviour<SystemManager>.Instance.IsHighGraphicMode();
+        bool isHighSpec = SystemManager.Instance.IsHighGraphicMode();
 
         if ( hiSpec != null ) {
             hiSpec.SetActive( isHighSpec );

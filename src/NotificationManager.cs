@@ -23,7 +23,7 @@ public class NotificationManager : SingletonMonoBehaviour<NotificationManager> {
 
 	void Awake(){
 		// マネージャーは常に 1 つにする
-		if (this != SingletonMonoBehaviour<NotificationManager>.Instance){
+		if (this != NotificationManager.Instance){
 			Destroy(this);
 			return;
 		}

@@ -69,7 +69,7 @@ public class OffTheTrack : MonoBehaviour {
 			}
 			if ( exited == false && timer_a <= 0f){
 				Application.LoadLevel (return_start);
-                SingletonMonoBehaviour<AdManager>.Instance.CountUp();
+                AdManager.Instance.CountUp();
                 exited = true;
 			}
 		}

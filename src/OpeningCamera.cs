@@ -7,6 +7,6 @@ using UnityEngine;
 public class OpeningCamera : MonoBehaviour {
 
 	void ReturntoSelect () {
-		SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("sgage_select", 1.0f);
+		FadeManager.Instance.LoadLevel("sgage_select", 1.0f);
 	}
 }

@@ -220,7 +220,7 @@ public class PauseDialog : MonoBehaviour {
         Time.timeScale = timeScale; 
         SoundManager.Instance.StopSE();
         SoundManager.Instance.StopBGM();
-        SingletonMonoBehaviour<AdManager>.Instance.CountUp();
+        AdManager.Instance.CountUp();
 
         int miss = PlayerPrefs.GetInt("Miss", 0);
         PlayerPrefs.SetInt("Miss", miss + 1);
@@ -232,11 +232,11 @@ public class PauseDialog : MonoBehaviour {
 	public void OnTouchBack() {
         // The scene change fades over 0.5 seconds. Time is restored right after this call so the
         // fade and the next scene do not run frozen.
-        SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(nextSceneName, 0.5f);
+        FadeManager.Instance.LoadLevel(nextSceneName, 0.5f);
         Time.timeScale = timeScale;
         SoundManager.Instance.StopSE();
         SoundManager.Instance.StopBGM();
-        SingletonMonoBehaviour<AdManager>.Instance.CountUp();
+        AdManager.Instance.CountUp();
         PlayerPrefs.SetInt("Miss", 0);
 	}
 

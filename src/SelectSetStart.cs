@@ -25,8 +25,8 @@ public class SelectSetStart : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        SingletonMonoBehaviour<NotificationManager>.Instance.UpdateNotification();
-        SingletonMonoBehaviour<GooglePlayGamesManager>.Instance.Authenticate(onCompleteAuthenticate);
+        NotificationManager.Instance.UpdateNotification();
+        GooglePlayGamesManager.Instance.Authenticate(onCompleteAuthenticate);
     }
     bool flg = false;
 
@@ -48,7 +48,7 @@ public class SelectSetStart : MonoBehaviour
         // The interstitial shows once, 1.5 s after the screen opens.
         if (!adShow && adTimer >= adStartTime)
         {
-            SingletonMonoBehaviour<AdManager>.Instance.ShowInterstitial();
+            AdManager.Instance.ShowInterstitial();
             adShow = true;
         }
     }

@@ -55,7 +55,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager> {
 
 	void Awake(){
 		// マネージャーは常に 1 つにする
-		if (this != SingletonMonoBehaviour<SoundManager>.Instance){
+		if (this != SoundManager.Instance){
 			Destroy(this);
 			return;
 		}

@@ -441,10 +441,10 @@ public class Stage_Select_Button : MonoBehaviour
 		StageData item = stageDataList[stageId];
 
 		// An empty tutorial name means the stage has no tutorial, so the normal scene loads.
-		if (SingletonMonoBehaviour<SystemManager>.Instance.IsTutorialEnabled() && item.tutorialSceneName != string.Empty) {
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel (item.tutorialSceneName, item.fadeInterval);
+		if (SystemManager.Instance.IsTutorialEnabled() && item.tutorialSceneName != string.Empty) {
+			FadeManager.Instance.LoadLevel (item.tutorialSceneName, item.fadeInterval);
 		} else {
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(item.sceneName, item.fadeInterval);
+			FadeManager.Instance.LoadLevel(item.sceneName, item.fadeInterval);
 		}
 
 		SoundManager.Instance.StopBGM ();

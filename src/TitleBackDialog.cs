@@ -165,7 +165,7 @@ public class TitleBackDialog : MonoBehaviour
 
 	public void OnTouchOk()
 	{
-		SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel( nextSceneName, fadeInterval );
+		FadeManager.Instance.LoadLevel( nextSceneName, fadeInterval );
 		Time.timeScale = timeScale;
 	}
 

@@ -244,10 +244,10 @@ public class result_Upoint : MonoBehaviour {
 					// Play-count and achievement calls happen only in play mode; explore id 0 gets
 					// the count but no achievement.
 					if( musicStageSettings.IsPlayMode() ){
-						SingletonMonoBehaviour<GooglePlayGamesManager>.Instance.IncrementClearedSpecialStageCount();
+						GooglePlayGamesManager.Instance.IncrementClearedSpecialStageCount();
 						if( currentExploreId != 0 ){
 							// おまけ以外の場合は実績開放
-							SingletonMonoBehaviour<GooglePlayGamesManager>.Instance.UnlockMusicAchievement(currentExploreId);
+							GooglePlayGamesManager.Instance.UnlockMusicAchievement(currentExploreId);
 						}
 					}
 					if( currentExploreId == 2 ){
@@ -259,7 +259,7 @@ public class result_Upoint : MonoBehaviour {
 				}else{
 					// Dialog flags are only set here and read elsewhere; stage 0 and stage 10
 					// trigger their own dialogs on first clear.
-					SingletonMonoBehaviour<GooglePlayGamesManager>.Instance.IncrementClearedStageCount();
+					GooglePlayGamesManager.Instance.IncrementClearedStageCount();
 
 					PlayerPrefs.SetInt ("FirstClearMove", 1);
 					if( stageId == 0 ){
@@ -331,9 +331,9 @@ public class result_Upoint : MonoBehaviour {
 		// exited stops repeated taps from starting several scene loads, sounds and ad counts.
 		if( !exited ){
 			SoundManager.Instance.PlaySE(SoundManager.SEFILE.SEFILE_21);
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("sgage_select",1.5f);
+			FadeManager.Instance.LoadLevel("sgage_select",1.5f);
 			SoundManager.Instance.StopBGM();
-			SingletonMonoBehaviour<AdManager>.Instance.CountUp();
+			AdManager.Instance.CountUp();
 			exited = true;
 		}
 	}

@@ -145,7 +145,7 @@ public class tmp_goal_slaider_tmp : MonoBehaviour {
 			{
 			    this.cleared= true;
 				SoundManager.Instance.PlaySE (SoundManager.SEFILE.SEFILE_21);
-				SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("sgage_select",1.5f);
+				FadeManager.Instance.LoadLevel("sgage_select",1.5f);
 			}
 
 		}

@@ -20,7 +20,7 @@ public class UnityAdsManager : SingletonMonoBehaviour<UnityAdsManager> {
 
 	void Awake(){
 		// マネージャーは常に 1 つにする
-		if (this != SingletonMonoBehaviour<UnityAdsManager>.Instance){
+		if (this != UnityAdsManager.Instance){
 			Destroy(this);
 			return;
 		}

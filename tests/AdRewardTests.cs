@@ -24,7 +24,7 @@ public class AdRewardTests : StageSelectTest
 		Assert.False(adRewardDialog.gameObject.activeSelf);
 		specials.TipsButton();
 
-		SingletonMonoBehaviour<UnityAdsManager>.Instance.adAvailableForTest = true;
+		UnityAdsManager.Instance.adAvailableForTest = true;
 		specials.OnTouchSpecials(adButton);
 		Assert.True(adRewardDialog.gameObject.activeSelf);
 		Assert.Equal("×100", adRewardDialog.transform.Find("DialogText").GetComponent<Text>().text);
@@ -45,7 +45,7 @@ public class AdRewardTests : StageSelectTest
 		SaveProgress(0, 150, 0);
 		BuildStageSelect();
 		Host.Frame();
-		SingletonMonoBehaviour<UnityAdsManager>.Instance.adAvailableForTest = true;
+		UnityAdsManager.Instance.adAvailableForTest = true;
 		specials.OnTouchSpecials(adButton);
 		adRewardDialog.OnTouchOk();
 		Host.Run(0.1f);
@@ -60,7 +60,7 @@ public class AdRewardTests : StageSelectTest
 	public void TheCooldownLastsHalfAnHourAndOutlivesARestart()
 	{
 		Enter();
-		SingletonMonoBehaviour<UnityAdsManager>.Instance.adAvailableForTest = true;
+		UnityAdsManager.Instance.adAvailableForTest = true;
 		specials.OnTouchSpecials(adButton);
 		adRewardDialog.OnTouchOk();
 		Host.Run(0.1f);

@@ -45,7 +45,7 @@ public class OffTheTrackTests : SceneTest
 		Assert.Equal("03", Application.loadedLevelName);
 		Host.Run(0.2f);
 		Assert.Equal("start_03", Application.loadedLevelName);
-		AdManager ads = SingletonMonoBehaviour<AdManager>.Instance;
+		AdManager ads = AdManager.Instance;
 		Assert.Equal(1, typeof(AdManager).GetField("count", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ads));
 	}
 }

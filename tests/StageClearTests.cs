@@ -72,7 +72,7 @@ public class StageClearTests : SceneTest
 		PlayerPrefs.SetInt("Upoint", 40);
 		PlayerPrefs.SetInt("SelectedStageId", 0);
 		// Made in the title scene, before any stage.
-		_ = SingletonMonoBehaviour<GooglePlayGamesManager>.Instance;
+		_ = GooglePlayGamesManager.Instance;
 		Host.Scenes["00"] = BuildStage;
 		Enter();
 		Assert.Null(camera2.transform.Find("Complete(Clone)"));
