@@ -13,7 +13,7 @@ public class ExitDialog : MonoBehaviour {
 	private Animator exitDialogAnimator;
 	private bool opened;
 	private bool enableGamePad;
-	private ExitDialog.CursorId currentCursor;
+	private CursorId currentCursor;
 	private GameObject okMark;
 	private GameObject cancelMark;
 	

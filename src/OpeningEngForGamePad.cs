@@ -18,7 +18,7 @@ public class OpeningEngForGamePad : OpeningBase {
         // newly added character. The times rise through each array, so the entries must stay in
         // time order when lines are edited. s0 begins at 0.4 with string.Empty and starts typing
         // at 1.0, earlier than the arrays that follow.
-        s0 = new OpeningBase.TextData[]
+        s0 = new TextData[]
         {
 			new TextData(0.4f,string.Empty),
 			new TextData(1.0f,"■"),
@@ -48,7 +48,7 @@ public class OpeningEngForGamePad : OpeningBase {
         // s1 and s4 type more slowly, at 0.2-second steps, and hold the last string without "_on"
         // until 5.0, so "_on" appears after a pause of about 0.9 seconds. Every array from s1 to
         // s8 begins with string.Empty at 1.0 and "■" at 2.0.
-        s1 = new OpeningBase.TextData[]
+        s1 = new TextData[]
         {
             new TextData(1.0f,string.Empty),
             new TextData(2.0f,"■"),
@@ -70,7 +70,7 @@ public class OpeningEngForGamePad : OpeningBase {
         // s2 and s5 share one timing table and differ only in "right"/"left" and "red"/"blue".
         // Keep their times matched so that the two prompts run at the same pace. Both hold two
         // entries at 5.5, so the "b" step and the "bu" step fall on the same time.
-        s2 = new OpeningBase.TextData[]
+        s2 = new TextData[]
         {
             new TextData(1.0f,string.Empty),
             new TextData(2.0f,"■"),
@@ -123,7 +123,7 @@ public class OpeningEngForGamePad : OpeningBase {
         // s3 and s6 follow the same pattern as s2 and s5 and end on "_POWER" at 5.8. Their times
         // are not identical to each other, since s6 types "the l" at 3.1 where s3 types "the r" at
         // 3.0.
-        s3 = new OpeningBase.TextData[]
+        s3 = new TextData[]
         {
             new TextData(1.0f,string.Empty),
             new TextData(2.0f,"■"),
@@ -163,7 +163,7 @@ public class OpeningEngForGamePad : OpeningBase {
 
         // s4 is the blue counterpart of s1 and uses the same times. A change to the timing of one
         // should normally be copied to the other.
-        s4 = new OpeningBase.TextData[]
+        s4 = new TextData[]
         {
             new TextData(1.0f,string.Empty),
             new TextData(2.0f,"■"),
@@ -185,7 +185,7 @@ public class OpeningEngForGamePad : OpeningBase {
 
         // In s5 the string at 6.4 jumps from "b" straight to "blu". Any change to the length of
         // this text needs the times to be rechecked against s2.
-        s5 = new OpeningBase.TextData[]
+        s5 = new TextData[]
         {
             new TextData(1.0f,string.Empty),
             new TextData(2.0f,"■"),
@@ -234,7 +234,7 @@ public class OpeningEngForGamePad : OpeningBase {
             new TextData(7.2f,"■Push and hold the left button to build up blue_ENERGY")
         };
 
-        s6 = new OpeningBase.TextData[]
+        s6 = new TextData[]
         {
             new TextData(1.0f,string.Empty),
             new TextData(2.0f,"■"),
@@ -275,7 +275,7 @@ public class OpeningEngForGamePad : OpeningBase {
         // The gap between 3.0 "■Setup Comp" and 3.1 "■Setup Comple" adds two letters in one step.
         // Each string is shown exactly as written, so the step size between entries is set here in
         // the data.
-        s7 = new OpeningBase.TextData[]
+        s7 = new TextData[]
         {
             new TextData(1.0f,string.Empty),
             new TextData(2.0f,"■"),
@@ -295,7 +295,7 @@ public class OpeningEngForGamePad : OpeningBase {
 
         // s8 ends on the same string that s9 begins with. If the wording is changed, both arrays
         // need to be edited together.
-        s8 = new OpeningBase.TextData[]
+        s8 = new TextData[]
         {
             new TextData(1.0f,string.Empty),
             new TextData(2.0f,"■"),
@@ -333,7 +333,7 @@ public class OpeningEngForGamePad : OpeningBase {
         // string of s8 and drops one character every 0.1 seconds, from 4.0 to 7.4. That is 35
         // entries, ending on string.Empty. Its first string must stay identical to the last one in
         // s8, or the text will visibly jump when s9 takes over.
-        s9 = new OpeningBase.TextData[]
+        s9 = new TextData[]
             {
                 new TextData(4.0f,"■Please enjoy the world of mg_CUBE"),
 new TextData(4.1f,"■Please enjoy the world of mg_CUB"),
