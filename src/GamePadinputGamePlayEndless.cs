@@ -19,7 +19,7 @@ public class GamePadinputGamePlayEndless : MonoBehaviour {
     private GameObject pauseMark;
     private GameObject scorePostMark;
     /// <summary>
-    /// Subtracted from Count to size the cursor cycle. At -1 the cycle is None and Pause only (3 +
+    /// Added to Count to size the cursor cycle. At -1 the cycle is None and Pause only (3 +
     /// -1 = 2). At 0 it also reaches ScorePost (3 + 0 = 3).
     /// </summary>
     private int cursorOffset = -1;
