@@ -71,20 +71,20 @@ public class printStageNum : MonoBehaviour {
 
 					// 挑戦状況判定
 					if (StageNum <= StageOpenStateNum) {
-						StageNumtext.GetComponent<Text> ().color = Color.white;
+						StageNumtext.color = Color.white;
 					}
 					if (StageNum >= StageOpenStateNum + 1) {
-						StageNumtext.GetComponent<Text> ().color = new Color (0.3f, 0.3f, 0.3f, 0.8f);
+						StageNumtext.color = new Color (0.3f, 0.3f, 0.3f, 0.8f);
 					}
 				} else {
 					StageNumtext.text = "STAGE_" + StageNum;
 
 					// 挑戦状況判定
 					if (StageNum <= StageOpenStateNum) {
-						StageNumtext.GetComponent<Text> ().color = Color.white;
+						StageNumtext.color = Color.white;
 					}
 					if (StageNum >= StageOpenStateNum + 1) {
-						StageNumtext.GetComponent<Text> ().color = new Color (0.3f, 0.3f, 0.3f, 0.8f);
+						StageNumtext.color = new Color (0.3f, 0.3f, 0.3f, 0.8f);
 					}
 				}
 
